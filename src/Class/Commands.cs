@@ -1,0 +1,236 @@
+using DevExpress.XtraEditors;
+using GymNote.DAL;
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+
+namespace GymNote.Class
+{
+    public class Commands
+    {
+        public void openform(string frmName, string dw, string som)
+        {
+            // dw = "Show"  "ShowDialog";
+
+            Form frm = null;
+
+            Type fromType = Assembly.GetExecutingAssembly().GetTypes()
+                        .FirstOrDefault(x => x.Name == frmName);
+            if (fromType != null)
+            {
+                frm = Activator.CreateInstance(fromType) as Form;
+
+                if (som == "Single")
+                {
+                    frm.Name = frmName;
+                    // if frm open
+                    if (Application.OpenForms[frm.Name] != null)
+                    {
+                        frm = Application.OpenForms[frm.Name] as Form;
+                    }
+                    else
+                    {
+                        //frm not open
+                        if (dw == "Show") FormOpen(frm); else
+                            FormOpen(frm, true);
+                    }
+
+                    //bring form to front
+                    frm.BringToFront();
+                }
+                else // Modul
+                {
+                    if (dw == "Show") FormOpen(frm); else FormOpen(frm, true);
+                }
+
+            }
+        }
+
+        public void FormOpen(Form frm, bool OpenInDialog = false, string FrmInScreen = "")
+        {
+
+           ScreenProfiles scr = null;
+            scr = (from x in Session.ScreenAccs
+                               where x.ScreenName == frm.Name && x.typ == "Button"
+                               select x).SingleOrDefault();
+
+            if (FrmInScreen != string.Empty)
+            {
+
+                scr = (from x in Session.ScreenAccs
+                                   where x.ScreenName == FrmInScreen && x.typ == "Button"
+                                   select x).SingleOrDefault();
+            }
+            if (scr != null)
+            {
+
+
+                if (scr.CanOpen)
+                {
+                    if (OpenInDialog)
+                    {
+                        frm.ShowDialog();
+                    }
+                    else
+                    {
+                        frm.Show();
+                    }
+
+
+                }
+                else
+                {
+                    XtraMessageBox.Show("ليس لديك الصلاحية", "غير مصرح", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                }
+            }
+           
+
+        }
+
+        public static string Code(int Type, string Icode)
+        {
+            string _chars = "0123456789";
+
+            char[] charactersarray = new char[2];
+            Random random = new Random();
+
+            for (int i = 0; i < charactersarray.Length; i++)
+            {
+
+                charactersarray[i] = _chars[random.Next(_chars.Length)];
+            }
+
+            var finalstring = new String(charactersarray);
+            string Number = "";
+            foreach (char c in Icode)
+            {
+                Number = Char.IsDigit(c) ? Number + c.ToString() : "";
+            }
+            string NewCode = Type + Number + finalstring;
+
+            return NewCode;
+
+
+        }
+
+        public static T FromByte<T>(byte[] Data)
+        {
+            BinaryFormatter binaryFormatter;
+            if (Data == null)
+                return default(T);
+
+            binaryFormatter = new BinaryFormatter();
+            using (MemoryStream memoryStream = new MemoryStream(Data))
+            {
+                object obj = binaryFormatter.Deserialize(memoryStream);
+                return (T)obj;
+            }
+        }
+
+        public static byte[] ToByteArray<T>(T obj)
+        {
+            if (obj == null)
+                return null;
+
+            BinaryFormatter binaryFormatter = new BinaryFormatter();
+            using (MemoryStream memoryStream = new MemoryStream())
+            {
+
+                binaryFormatter.Serialize(memoryStream, obj);
+                return memoryStream.ToArray();
+            }
+        }
+        public static byte[] GetPropertyValue(string ProperyName, int UsereID)
+        {
+            using (DAL.DB db = new DAL.DB())
+            {
+                UserProfile ss = db.UserProfiles.Where(x => x.UserID == UsereID && x.PropertyName == ProperyName).SingleOrDefault();
+                if (ss == null) return null;
+                byte[] ssss = ss.Value.ToArray();
+                return ssss;
+
+            }
+
+        }
+
+        public static string GetLineNumber([CallerMemberName] string CallerName = "")
+        {
+            return CallerName;
+        }
+
+        public static byte[] getimagebyte(Image image)
+        {
+            using (MemoryStream memoryStream = new MemoryStream())
+            {
+
+
+
+                try
+                {
+
+                    image.Save(memoryStream, System.Drawing.Imaging.ImageFormat.Jpeg);
+                    return memoryStream.ToArray();
+                }
+                catch
+                {
+
+                    return memoryStream.ToArray();
+                }
+            }
+        }
+
+        public static Image bytetoimage(byte[] bytea)
+        {
+            Image img;
+            try
+            {
+                byte[] image = bytea;
+                MemoryStream ms = new MemoryStream(image, false);
+                img = Image.FromStream(ms);
+            }
+            catch
+            {
+                img = null;
+            }
+            return img;
+        }
+
+
+
+
+
+        public static string MakeNewGUID(long P_Code, int z)
+        {
+            long x;
+            try
+            {
+                x = Session.Accounts.Where(MaxGUID => MaxGUID.ParentGUID == P_Code).Select(MaxGUID => MaxGUID.GUID).Max();
+            }
+            catch (Exception)
+            {
+                x = 0;
+            }
+            string P_CodeString;
+
+            if (x == 0)
+            {
+                string ss = 1.ToString();
+                P_CodeString = P_Code.ToString() + ss.PadLeft(z, '0');
+
+
+            }
+            else
+            {
+                P_CodeString = x.ToString().Substring(0, P_Code.ToString().Length) + ((Convert.ToInt64(x.ToString().Substring(P_Code.ToString().Length)) + 1).ToString()).PadLeft(z, '0');
+
+            }
+            return P_CodeString;
+        }
+    }
+}
