@@ -1,7 +1,6 @@
-using DevExpress.XtraEditors;
-using DevExpress.XtraSplashScreen;
 using GymNote.DAL;
 using System;
+using System.Configuration;
 using System.Linq;
 using TableDependency.SqlClient;
 using TableDependency.SqlClient.Base.Abstracts;
@@ -85,6 +84,56 @@ namespace GymNote.Class
         public static SqlTableDependency<Emp> Employee;
         public static SqlTableDependency<Drawer> Drawer;
         public static SqlTableDependency<PayType> PayTypes;
+        #endregion
+
+
+        #region Start and Stop
+
+        /// <summary>
+        /// Creates, wires and starts every dependency; without a connection string the "DB" one
+        /// from App.config is used.
+        /// </summary>
+        public static void Start(string connectionString = null)
+        {
+            connectionString = connectionString ?? ConfigurationManager.ConnectionStrings["DB"].ConnectionString;
+
+            Category = Watch<Category>(connectionString, "Category", Category_Changed);
+            Units = Watch<Unit>(connectionString, "Unit", Units_Changed);
+            Products = Watch<Product>(connectionString, "Product", Products_Changed);
+            Productsu = Watch<ProductUnit>(connectionString, "ProductUnit", Productsu_Changed);
+            StoreLog = Watch<StoreLog>(connectionString, "StoreLog", StoreLog_Changed);
+            Vendors = Watch<CustomerAndVendor>(connectionString, "CustomerAndVendor", Vendors_Changed, new VendorsOnly());
+            Customers = Watch<CustomerAndVendor>(connectionString, "CustomerAndVendor", Customers_Changed, new CustomersOnly());
+            CustomerAndVendor = Watch<Accounts>(connectionString, "Account", CustomerAndVendor_Changed);
+            Account = Watch<Accounts>(connectionString, "Account", Accounts_Changed);
+            Employee = Watch<Emp>(connectionString, "Emp", Employee_Changed);
+            Drawer = Watch<Drawer>(connectionString, "Drawer", Drawer_Changed);
+            PayTypes = Watch<PayType>(connectionString, "PayType", PayTypes_Changed);
+        }
+
+        static SqlTableDependency<T> Watch<T>(string connectionString, string table, ChangedEventHandler<T> handler, ITableDependencyFilter filter = null) where T : class, new()
+        {
+            var dependency = new SqlTableDependency<T>(connectionString, table, filter: filter);
+            dependency.OnChanged += handler;
+            dependency.Start();
+            return dependency;
+        }
+
+        public static void Stop()
+        {
+            Category?.Stop();
+            Units?.Stop();
+            Products?.Stop();
+            Productsu?.Stop();
+            StoreLog?.Stop();
+            Vendors?.Stop();
+            Customers?.Stop();
+            CustomerAndVendor?.Stop();
+            Account?.Stop();
+            Employee?.Stop();
+            Drawer?.Stop();
+            PayTypes?.Stop();
+        }
         #endregion
 
 

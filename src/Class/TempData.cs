@@ -12,6 +12,11 @@ using System.Linq;
 using static GymNote.Class.Commands;
 using static GymNote.Class.Session;
 using RepositoryItem = DevExpress.XtraEditors.Repository.RepositoryItem;
+using Store = GymNote.DAL.Branch;
+using SalesPoint = GymNote.DAL.Branch;
+using Customer = GymNote.DAL.CustomerAndVendor;
+using Vendor = GymNote.DAL.CustomerAndVendor;
+using Drawer = GymNote.DAL.Drawer;
 
 namespace GymNote.Class
 {

@@ -30,7 +30,7 @@ namespace GymNote.Forms
             {
                 switch (x.FieldName)
                 {
-                    case "Name":
+                    case "Name_AR":
                         x.Caption = "اسم الفرع"; return;
 
                     case "Address":

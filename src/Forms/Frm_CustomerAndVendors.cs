@@ -80,8 +80,8 @@ namespace GymNote.Forms
             if (!IsCustomer)
                 SpnWight.Visible = labelControl7.Visible = LkpSex.Visible = labelControl11.Visible = false;
 
-            Validate.IntializeData(LkpSex, Lists.SexList, "ID", "Name");
-            Validate.IntializeData(LkpPay, Session.PayTypes, "ID", "Name");
+            Class.Validate.IntializeData(LkpSex, Lists.SexList, "ID", "Name");
+            Class.Validate.IntializeData(LkpPay, Session.PayTypes, "ID", "Name");
 
             // The barcode button is shown only for a customer that already exists. For new
             // records, it appears after Save.
@@ -166,9 +166,9 @@ namespace GymNote.Forms
 
             // The duplicate check and the three required fields each add to the count, and any
             // nonzero count rejects the save.
-            errorcount += Validate.IsStringValid(NameAr) ? 0 : 1;
-            errorcount += Validate.IsStringValid(Phone) ? 0 : 1;
-            errorcount += Validate.IsStringValid(Address) ? 0 : 1;
+            errorcount += Class.Validate.IsStringValid(NameAr) ? 0 : 1;
+            errorcount += Class.Validate.IsStringValid(Phone) ? 0 : 1;
+            errorcount += Class.Validate.IsStringValid(Address) ? 0 : 1;
 
 
             return errorcount == 0;

@@ -41,8 +41,8 @@ namespace GymNote.Forms
         private void Frm_Employees_Load(object sender, EventArgs e)
         {
             DB db = new DB();
-            Validate.IntializeData(LkpSex, Lists.SexList);
-            Validate.IntializeData(LkpType, Lists.TypeList);
+            Class.Validate.IntializeData(LkpSex, Lists.SexList, "ID", "Name");
+            Class.Validate.IntializeData(LkpType, Lists.TypeList, "ID", "Name");
 
             if (!newone)
             {
@@ -180,14 +180,14 @@ namespace GymNote.Forms
         {
             int status = 0;
 
-            status += Validate.IsStringValid(TxtEmpCode) ? 0 : 1;
-            status += Validate.IsStringValid(TxtNameAr) ? 0 : 1;
-            status += Validate.IsDateVailde(Birthdate) ? 0 : 1;
-            status += Validate.IsEditValueValidAndNotZero(LkpSex) ? 0 : 1;
-            status += Validate.IsEditValueValidAndNotZero(LkpType) ? 0 : 1;
-            status += Validate.IsStringValid(TxtPhone) ? 0 : 1;
-            status += Validate.IsStringValid(TxtSocialID) ? 0 : 1;
-            status += Validate.IsStringValid(TxtAddress) ? 0 : 1;
+            status += Class.Validate.IsStringValid(TxtEmpCode) ? 0 : 1;
+            status += Class.Validate.IsStringValid(TxtNameAr) ? 0 : 1;
+            status += Class.Validate.IsDateVailde(Birthdate) ? 0 : 1;
+            status += Class.Validate.IsEditValueValidAndNotZero(LkpSex) ? 0 : 1;
+            status += Class.Validate.IsEditValueValidAndNotZero(LkpType) ? 0 : 1;
+            status += Class.Validate.IsStringValid(TxtPhone) ? 0 : 1;
+            status += Class.Validate.IsStringValid(TxtSocialID) ? 0 : 1;
+            status += Class.Validate.IsStringValid(TxtAddress) ? 0 : 1;
 
             // status counts failed checks, and any failure makes the data invalid.
             return status == 0;

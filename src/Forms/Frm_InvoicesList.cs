@@ -1,11 +1,8 @@
-using DevExpress.Data.Filtering;
-using DevExpress.Data.Linq;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Filter;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using GymNote.Class.Lists;
+using static GymNote.Class.Lists;
 using GymNote.DAL;
 using System;
 using System.Collections.Generic;
@@ -18,7 +15,6 @@ using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Data.Entity.Core.Objects;
-using DevExpress.XtraCharts;
 using DevExpress.XtraTreeList.Columns;
 
 namespace GymNote.Forms
@@ -80,7 +76,7 @@ namespace GymNote.Forms
                 default:
                     break;
             }
-            Class.Validate.IntializeData(BranchName, Class.Session.Branch, "ID", "Name");
+            Class.Validate.IntializeData(BranchName, Class.Session.Branch, "ID", "Name_AR");
             // Employees for the filter are read from the database, while the grid's employee
             // column is filled from Session.Employee in RefreshData.
             Class.Validate.IntializeData(UserName, db.Emps.ToList(), "ID", "NameAr");
@@ -218,7 +214,7 @@ namespace GymNote.Forms
                 Parts.AddRange(Class.Session.Vendor);
                 // Repository lookups are bound after DataSource is set, because the grid columns
                 // they attach to come from the fields of the new data.
-                Class.Validate.IntializeData(repobranch, Class.Session.Branch, DGV_List.Columns["Branch"], DGC_List);
+                Class.Validate.IntializeData(repobranch, Class.Session.Branch, DGV_List.Columns["Branch"], DGC_List, "Name_AR", "ID");
                 Class.Validate.IntializeData(repodrawer, Class.Session.Drawer, DGV_List.Columns["Drawer"], DGC_List);
                 Class.Validate.IntializeData(repopart, Parts, DGV_List.Columns["CustomerName"], DGC_List,"Name_AR", "ID");
                 Class.Validate.IntializeData(repoemp, Class.Session.Employee, DGV_List.Columns["EmpID"], DGC_List,"NameAr", "ID");

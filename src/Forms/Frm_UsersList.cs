@@ -10,10 +10,7 @@ using System.Windows.Forms;
 using GymNote.DAL;
 using GymNote.Class;
 using System.Drawing;
-using GymNote.Messages;
-using GymNote.Class.Screens;
-using GymNote.BLL;
-using DevExpress.XtraBars.Docking2010;
+using static GymNote.Class.Screens;
 using DevExpress.Utils;
 
 namespace GymNote.Forms

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using DevExpress.Utils.Svg;
 using DevExpress.XtraEditors;
 using System.Drawing;
 
@@ -44,7 +43,6 @@ namespace GymNote.Forms
 
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(Starter));
             this.progressBarControl = new MarqueeProgressBarControl();
             this.labelCopyright = new LabelControl();
             this.labelStatus = new LabelControl();
@@ -85,7 +83,6 @@ namespace GymNote.Forms
             // peImage
             // 
             this.peImage.Dock = DockStyle.Top;
-            this.peImage.EditValue = resources.GetObject("peImage.EditValue");
             this.peImage.Location = new Point(1, 1);
             this.peImage.Name = "peImage";
             this.peImage.Properties.AllowFocused = false;
@@ -101,7 +98,6 @@ namespace GymNote.Forms
             // peLogo
             // 
             this.peLogo.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.peLogo.EditValue = resources.GetObject("peLogo.EditValue");
             this.peLogo.Location = new Point(279, 267);
             this.peLogo.Name = "peLogo";
             this.peLogo.Properties.AllowFocused = false;

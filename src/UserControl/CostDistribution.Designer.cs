@@ -1,7 +1,7 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraLayout;
-using GymNote.Class.Lists;
+using static GymNote.Class.Lists;
 
 namespace GymNote.UserControl
 {

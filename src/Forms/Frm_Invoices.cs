@@ -1,0 +1,200 @@
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraReports.UI;
+using GymNote.Class;
+using GymNote.DAL;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
+namespace GymNote.Forms
+{
+    /// <summary>
+    /// One saved invoice, read only: its header and its lines with product and unit names.
+    /// </summary>
+    public class Frm_Invoices : Frm_Parent
+    {
+        public class InvoiceLine
+        {
+            public string Product { get; set; }
+            public string Unit { get; set; }
+            public double ItemQty { get; set; }
+            public double Price { get; set; }
+            public double DiscountValue { get; set; }
+            public double TotalPrice { get; set; }
+        }
+
+        class InvoiceView
+        {
+            public InvoiceHeader Header;
+            public string PartName, BranchName;
+            public List<InvoiceLine> Lines;
+        }
+
+        readonly Lists.InvoiceType Type;
+        readonly int ID;
+        TableLayoutPanel lay;
+        GridControl DGC_Lines;
+        GridView DGV_Lines;
+        BarButtonItem BtnPrint;
+
+        public Frm_Invoices(Lists.InvoiceType type, int id)
+        {
+            Type = type;
+            ID = id;
+            InitializeComponent();
+            FormInfo();
+            InvoiceView inv;
+            using (DB db = new DB())
+                inv = Read(db, id);
+            Text = TypeName(type) + " - " + inv.Header.Code;
+            PartID = id;
+            PartName = inv.Header.Code;
+            var h = inv.Header;
+            Row("كود الفاتورة", h.Code);
+            Row("التاريخ", h.Date.ToString("yyyy/MM/dd HH:mm"));
+            Row(IsVendorType(type) ? "المورد" : "العميل", inv.PartName);
+            Row("الفرع", inv.BranchName);
+            Row("الاجمالي", h.Total.ToString());
+            Row("الخصم", h.DiscountValue.ToString());
+            Row("الضريبة", h.TaxValue.ToString());
+            Row("الصافي", h.Net.ToString());
+            Row("المدفوع", h.Paid.ToString());
+            Row("المتبقي", h.Remain.ToString());
+            Row("ملاحظات", h.Notes);
+            DGC_Lines.DataSource = inv.Lines;
+            DGV_Lines.Columns["Product"].Caption = "الصنف";
+            DGV_Lines.Columns["Unit"].Caption = "الوحدة";
+            DGV_Lines.Columns["ItemQty"].Caption = "الكمية";
+            DGV_Lines.Columns["Price"].Caption = "السعر";
+            DGV_Lines.Columns["DiscountValue"].Caption = "الخصم";
+            DGV_Lines.Columns["TotalPrice"].Caption = "اجمالي";
+            DGV_Lines.Columns["TotalPrice"].Summary.Add(DevExpress.Data.SummaryItemType.Sum, "TotalPrice");
+        }
+
+        static bool IsVendorType(Lists.InvoiceType type)
+        {
+            return type == Lists.InvoiceType.Purchase || type == Lists.InvoiceType.PurchaseReturn;
+        }
+
+        static string TypeName(Lists.InvoiceType type)
+        {
+            return Lists.InvoiceTypeList.Single(x => x.ID == (int)type).Name;
+        }
+
+        static InvoiceView Read(DB db, int id)
+        {
+            var h = db.InvoiceHeaders.Single(x => x.ID == id);
+            return new InvoiceView()
+            {
+                Header = h,
+                PartName = db.CustomersAndVendor.Where(x => x.ID == h.PartID).Select(x => x.Name_AR).FirstOrDefault(),
+                BranchName = db.Branches.Where(x => x.ID == h.Branch).Select(x => x.Name_AR).FirstOrDefault(),
+                Lines = (from itm in db.InvoiceDetails
+                         where itm.InvoiceID == id
+                         from pr in db.Products.Where(x => x.ID == itm.ItemID).DefaultIfEmpty()
+                         from unt in db.Units.Where(x => x.ID == itm.ItemUnitID).DefaultIfEmpty()
+                         orderby itm.ID
+                         select new InvoiceLine() { Product = pr.Name, Unit = unt.UnitName, ItemQty = itm.ItemQty, Price = itm.Price, DiscountValue = itm.DiscountValue, TotalPrice = itm.TotalPrice }).ToList()
+            };
+        }
+
+        /// <summary>
+        /// Prints each invoice as a receipt page on the default printer, when the user may print
+        /// from the calling screen.
+        /// </summary>
+        public static void PrintCasher(List<int> ids, Lists.InvoiceType type, string screenName)
+        {
+            var scr = Session.ScreenAccs?.FirstOrDefault(x => x.ScreenName == screenName);
+            if (scr != null && !scr.CanPrint)
+            {
+                XtraMessageBox.Show("ليس لديك الصلاحية", "غير مصرح", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            using (DB db = new DB())
+            {
+                foreach (int id in ids)
+                {
+                    var inv = Read(db, id);
+                    var h = inv.Header;
+                    var text = new StringBuilder();
+                    text.AppendLine(TypeName(type) + "  " + h.Code);
+                    text.AppendLine(h.Date.ToString("yyyy/MM/dd HH:mm") + "  " + inv.BranchName);
+                    text.AppendLine(inv.PartName);
+                    text.AppendLine(new string('-', 40));
+                    foreach (var l in inv.Lines)
+                        text.AppendLine(l.Product + " " + l.Unit + "  " + l.ItemQty + " x " + l.Price + " = " + l.TotalPrice);
+                    text.AppendLine(new string('-', 40));
+                    text.AppendLine("الاجمالي " + h.Total + "  الخصم " + h.DiscountValue);
+                    text.AppendLine("الصافي " + h.Net);
+                    text.AppendLine("المدفوع " + h.Paid + "  المتبقي " + h.Remain);
+                    PrintReceipt(text.ToString(), text.ToString().Split('\n').Length);
+                    db.UserLogs.Add(new UserLog()
+                    {
+                        UserID = Session.User?.ID ?? 0,
+                        ScreenID = scr?.ScreenID ?? 0,
+                        ActionType = (byte)Lists.Actions.Print,
+                        ActionDate = DateTime.Now,
+                        ActionDet = h.Code + " (" + h.ID + ")"
+                    });
+                }
+                db.SaveChanges();
+            }
+        }
+
+        /// <summary>
+        /// One receipt page, 3.15 inch wide (80 mm roll), as tall as its lines.
+        /// </summary>
+        static void PrintReceipt(string text, int lines)
+        {
+            int height = 40 + 18 * lines;
+            var rep = new XtraReport() { PageWidth = 315, PageHeight = height };
+            var detail = new DetailBand() { HeightF = height };
+            detail.Controls.Add(new XRLabel()
+            {
+                Text = text,
+                Multiline = true,
+                LocationF = new System.Drawing.PointF(10, 10),
+                SizeF = new System.Drawing.SizeF(295, height - 20),
+                Font = new System.Drawing.Font("Arial", 9f),
+                TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight,
+                RightToLeft = RightToLeft.Yes
+            });
+            rep.Bands.Add(detail);
+            rep.Print("");
+        }
+
+        void Row(string caption, string value)
+        {
+            lay.Controls.Add(new LabelControl() { Text = caption });
+            lay.Controls.Add(new LabelControl() { Text = value ?? "" });
+        }
+
+        private void InitializeComponent()
+        {
+            Name = Type == Lists.InvoiceType.Purchase ? "Frm_PurchaseInvoices"
+                : Type == Lists.InvoiceType.Sales ? "Frm_SellInvoices"
+                : Type == Lists.InvoiceType.PurchaseReturn ? "Frm_PurchaseReturn" : "Frm_SellReturn";
+            ClientSize = new System.Drawing.Size(720, 560);
+            StartPosition = FormStartPosition.CenterScreen;
+            lay = new TableLayoutPanel() { Dock = DockStyle.Top, ColumnCount = 4, AutoSize = true, Padding = new Padding(10) };
+            DGC_Lines = new GridControl() { Dock = DockStyle.Fill };
+            DGV_Lines = new GridView(DGC_Lines);
+            DGC_Lines.MainView = DGV_Lines;
+            DGV_Lines.OptionsBehavior.Editable = false;
+            DGV_Lines.OptionsView.ShowFooter = true;
+            Controls.Add(lay);
+            lay.BringToFront();
+            Controls.Add(DGC_Lines);
+            DGC_Lines.BringToFront();
+            BtnSave.Visibility = BarItemVisibility.Never;
+            BtnPrint = new BarButtonItem(barManager, "طباعة");
+            toolBar.AddItem(BtnPrint);
+            BtnPrint.ItemClick += (s, e) => PrintCasher(new List<int>() { ID }, Type, Name);
+        }
+    }
+}
