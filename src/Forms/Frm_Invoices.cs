@@ -8,7 +8,6 @@ using GymNote.DAL;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 
 namespace GymNote.Forms
@@ -37,7 +36,8 @@ namespace GymNote.Forms
 
         readonly Lists.InvoiceType Type;
         readonly int ID;
-        TableLayoutPanel lay;
+        Panel head;
+        int cells;
         GridControl DGC_Lines;
         GridView DGV_Lines;
         BarButtonItem BtnPrint;
@@ -121,18 +121,21 @@ namespace GymNote.Forms
                 {
                     var inv = Read(db, id);
                     var h = inv.Header;
-                    var text = new StringBuilder();
-                    text.AppendLine(TypeName(type) + "  " + h.Code);
-                    text.AppendLine(h.Date.ToString("yyyy/MM/dd HH:mm") + "  " + inv.BranchName);
-                    text.AppendLine(inv.PartName);
-                    text.AppendLine(new string('-', 40));
-                    foreach (var l in inv.Lines)
-                        text.AppendLine(l.Product + " " + l.Unit + "  " + l.ItemQty + " x " + l.Price + " = " + l.TotalPrice);
-                    text.AppendLine(new string('-', 40));
-                    text.AppendLine("الاجمالي " + h.Total + "  الخصم " + h.DiscountValue);
-                    text.AppendLine("الصافي " + h.Net);
-                    text.AppendLine("المدفوع " + h.Paid + "  المتبقي " + h.Remain);
-                    PrintReceipt(text.ToString(), text.ToString().Split('\n').Length);
+                    var rows = new List<string[]>()
+                    {
+                        new[] { TypeName(type) + " " + h.Code },
+                        new[] { inv.BranchName, h.Date.ToString("yyyy/MM/dd HH:mm") },
+                        new[] { inv.PartName },
+                        new[] { new string('-', 60) }
+                    };
+                    rows.AddRange(inv.Lines.Select(l => new[] { l.Product + " - " + l.Unit, l.ItemQty + " x " + l.Price + " = " + l.TotalPrice }));
+                    rows.Add(new[] { new string('-', 60) });
+                    rows.Add(new[] { "الاجمالي", h.Total.ToString() });
+                    rows.Add(new[] { "الخصم", h.DiscountValue.ToString() });
+                    rows.Add(new[] { "الصافي", h.Net.ToString() });
+                    rows.Add(new[] { "المدفوع", h.Paid.ToString() });
+                    rows.Add(new[] { "المتبقي", h.Remain.ToString() });
+                    PrintReceipt(rows);
                     db.UserLogs.Add(new UserLog()
                     {
                         UserID = Session.User?.ID ?? 0,
@@ -147,31 +150,42 @@ namespace GymNote.Forms
         }
 
         /// <summary>
-        /// One receipt page, 3.15 inch wide (80 mm roll), as tall as its lines.
+        /// One receipt page, 3.15 inch wide (80 mm roll), a row per entry: its text on the right and
+        /// an optional figure on the left.
         /// </summary>
-        static void PrintReceipt(string text, int lines)
+        static void PrintReceipt(List<string[]> rows)
         {
-            int height = 40 + 18 * lines;
+            int height = 30 + 20 * rows.Count;
             var rep = new XtraReport() { PageWidth = 315, PageHeight = height };
             var detail = new DetailBand() { HeightF = height };
-            detail.Controls.Add(new XRLabel()
+            XRLabel cell(string text, float x, float width, int row, DevExpress.XtraPrinting.TextAlignment align) => new XRLabel()
             {
-                Text = text,
-                Multiline = true,
-                LocationF = new System.Drawing.PointF(10, 10),
-                SizeF = new System.Drawing.SizeF(295, height - 20),
+                Text = text ?? "",
+                LocationF = new System.Drawing.PointF(x, 15 + 20 * row),
+                SizeF = new System.Drawing.SizeF(width, 20),
                 Font = new System.Drawing.Font("Arial", 9f),
-                TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopRight,
-                RightToLeft = RightToLeft.Yes
-            });
+                TextAlignment = align
+            };
+            for (int i = 0; i < rows.Count; i++)
+            {
+                detail.Controls.Add(cell(rows[i][0], 10, 295, i, DevExpress.XtraPrinting.TextAlignment.TopRight));
+                if (rows[i].Length > 1)
+                    detail.Controls.Add(cell(rows[i][1], 10, 110, i, DevExpress.XtraPrinting.TextAlignment.TopLeft));
+            }
             rep.Bands.Add(detail);
             rep.Print("");
         }
 
+        /// <summary>
+        /// Header fields two to a row, the first of each pair on the right.
+        /// </summary>
         void Row(string caption, string value)
         {
-            lay.Controls.Add(new LabelControl() { Text = caption });
-            lay.Controls.Add(new LabelControl() { Text = value ?? "" });
+            int right = ClientSize.Width - 20 - (cells % 2) * (ClientSize.Width / 2), y = 10 + (cells / 2) * 24;
+            head.Controls.Add(new LabelControl() { Text = caption, Location = new System.Drawing.Point(right - 100, y), Size = new System.Drawing.Size(100, 20) });
+            head.Controls.Add(new LabelControl() { Text = value ?? "", Location = new System.Drawing.Point(right - 320, y), Size = new System.Drawing.Size(210, 20) });
+            cells++;
+            head.Height = 20 + (cells + 1) / 2 * 24;
         }
 
         private void InitializeComponent()
@@ -181,14 +195,14 @@ namespace GymNote.Forms
                 : Type == Lists.InvoiceType.PurchaseReturn ? "Frm_PurchaseReturn" : "Frm_SellReturn";
             ClientSize = new System.Drawing.Size(720, 560);
             StartPosition = FormStartPosition.CenterScreen;
-            lay = new TableLayoutPanel() { Dock = DockStyle.Top, ColumnCount = 4, AutoSize = true, Padding = new Padding(10) };
+            head = new Panel() { Dock = DockStyle.Top };
             DGC_Lines = new GridControl() { Dock = DockStyle.Fill };
             DGV_Lines = new GridView(DGC_Lines);
             DGC_Lines.MainView = DGV_Lines;
             DGV_Lines.OptionsBehavior.Editable = false;
             DGV_Lines.OptionsView.ShowFooter = true;
-            Controls.Add(lay);
-            lay.BringToFront();
+            Controls.Add(head);
+            head.BringToFront();
             Controls.Add(DGC_Lines);
             DGC_Lines.BringToFront();
             BtnSave.Visibility = BarItemVisibility.Never;

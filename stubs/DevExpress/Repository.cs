@@ -94,7 +94,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public void Set(string name, object value) => values[name] = value;
-        public object Get(string name) => values.TryGetValue(name, out var v) ? v : null;
     }
 
     /// <summary>Settings of an editor; shared by a standalone editor and by grid columns (ColumnEdit).</summary>
@@ -129,7 +128,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public MaskProperties Mask { get; } = new MaskProperties();
         public MaskSettings MaskSettings { get; } = new MaskSettings();
-        public int MaxLength { get; set; }
         char passwordChar;
         public char PasswordChar { get => passwordChar; set { passwordChar = value; Changed(); } }
     }
@@ -162,7 +160,6 @@ namespace DevExpress.XtraEditors.Repository
 
     public class RepositoryItemPopupBase : RepositoryItemButtonEdit
     {
-        public bool ShowPopupShadow { get; set; }
         public int DropDownRows { get; set; } = 7;
     }
 
@@ -174,7 +171,6 @@ namespace DevExpress.XtraEditors.Repository
         public decimal Increment { get => inc; set { inc = value; Changed(); } }
         public decimal MinValue { get => min; set { min = value; Changed(); } }
         public decimal MaxValue { get => max; set { max = value; Changed(); } }
-        public bool IsFloatValue { get; set; } = true;
     }
 
     public class RepositoryItemDateEdit : RepositoryItemPopupBase

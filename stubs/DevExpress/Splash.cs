@@ -15,7 +15,6 @@ namespace DevExpress.XtraSplashScreen
             TopMost = true;
         }
 
-        /// <summary>Receives what SplashScreenManager.SendCommand sends.</summary>
         public virtual void ProcessCommand(Enum cmd, object arg) { }
     }
 
@@ -24,12 +23,7 @@ namespace DevExpress.XtraSplashScreen
     {
         static Form current;
 
-        public static bool IsSplashFormVisible => current != null && !current.IsDisposed && current.Visible;
-
-        public static void ShowForm(Type splashFormType) => ShowForm(null, splashFormType, true, true);
-        public static void ShowForm(Form parentForm, Type splashFormType) => ShowForm(parentForm, splashFormType, true, true);
-
-        public static void ShowForm(Form parentForm, Type splashFormType, bool useFadeIn, bool useFadeOut)
+        public static void ShowForm(Type splashFormType)
         {
             CloseForm();
             current = (Form)Activator.CreateInstance(splashFormType);
@@ -38,24 +32,12 @@ namespace DevExpress.XtraSplashScreen
             Application.DoEvents();
         }
 
-        public static void CloseForm() => CloseForm(false);
-
-        public static void CloseForm(bool throwExceptionIfAlreadyClosed)
+        public static void CloseForm()
         {
-            if (current == null || current.IsDisposed)
-            {
-                if (throwExceptionIfAlreadyClosed) throw new InvalidOperationException("Splash form is not shown");
-                return;
-            }
+            if (current == null || current.IsDisposed) return;
             current.Close();
             current.Dispose();
             current = null;
-        }
-
-        public static void SendCommand(Enum cmd, object arg)
-        {
-            (current as SplashScreen)?.ProcessCommand(cmd, arg);
-            current?.Refresh();
         }
     }
 }

@@ -122,9 +122,7 @@ namespace DevExpress.Utils
     {
         public HorzAlignment HAlignment { get; set; }
         public VertAlignment VAlignment { get; set; }
-        public WordWrap WordWrap { get; set; }
     }
-    public enum WordWrap { Default, Wrap, NoWrap }
 
     public class AppearanceOptions
     {
@@ -179,7 +177,6 @@ namespace DevExpress.Utils
         public FlyoutPanelOptions Options { get; } = new FlyoutPanelOptions();
         public FlyoutPanelButtonOptions OptionsButtonPanel { get; } = new FlyoutPanelButtonOptions();
         public Control OwnerControl { get; set; }
-        public bool IsPopupOpen => Visible;
 
         public void ShowPopup()
         {
@@ -233,11 +230,7 @@ namespace DevExpress.Utils.Menu
     {
         public DXMenuItem() { }
         public DXMenuItem(string caption) { Caption = caption; }
-        public DXMenuItem(string caption, EventHandler click) : this(caption) { Click += click; }
         public string Caption { get; set; }
-        public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
-        public object Tag { get; set; }
         public event EventHandler Click;
         public void OnClick() => Click?.Invoke(this, EventArgs.Empty);
     }
@@ -252,10 +245,10 @@ namespace DevExpress.Utils.Menu
         public void ShowPopup(Control control, Point pt)
         {
             var menu = new ContextMenuStrip { RightToLeft = control.RightToLeft };
-            foreach (var it in Items.Where(i => i.Visible))
+            foreach (var it in Items)
             {
                 var item = it;
-                menu.Items.Add(new ToolStripMenuItem(item.Caption, null, (s, e) => item.OnClick()) { Enabled = item.Enabled });
+                menu.Items.Add(new ToolStripMenuItem(item.Caption, null, (s, e) => item.OnClick()));
             }
             menu.Show(control, pt);
         }

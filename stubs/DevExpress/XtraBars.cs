@@ -20,7 +20,6 @@ namespace DevExpress.XtraBars
     {
         Control form;
         public BarManager() { Bars = new Bars(this); }
-        public BarManager(IContainer container) : this() { container?.Add(this); }
         public Bars Bars { get; }
 
         /// <summary>The control that shows the bars.</summary>
@@ -46,10 +45,8 @@ namespace DevExpress.XtraBars
         internal readonly ToolStrip Strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
 
         public Bar() { }
-        public Bar(BarManager manager, string name) { Manager = manager; BarName = name; Text = name; }
+        public Bar(BarManager manager, string name) { Manager = manager; Strip.Name = name; }
         public BarManager Manager { get; internal set; }
-        public string BarName { get; set; }
-        public string Text { get; set; }
 
         public BarDockStyle DockStyle
         {
@@ -88,7 +85,6 @@ namespace DevExpress.XtraBars
         public object Tag { get; set; }
         public string Caption { get => ToolItem.Text; set => ToolItem.Text = value; }
         public bool Enabled { get => ToolItem.Enabled; set => ToolItem.Enabled = value; }
-        public System.Drawing.Image Glyph { get => ToolItem.Image; set => ToolItem.Image = value; }
 
         public BarItemVisibility Visibility
         {

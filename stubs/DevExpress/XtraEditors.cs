@@ -204,7 +204,6 @@ namespace DevExpress.XtraEditors
             if (Box.Text != t) Box.Text = t;
             Box.ReadOnly = Properties.ReadOnly;
             Box.PasswordChar = Properties.PasswordChar;
-            if (Properties.MaxLength > 0) Box.MaxLength = Properties.MaxLength;
         }
 
         public override string Text { get => Box?.Text ?? base.Text; set => EditValue = value; }
@@ -231,8 +230,6 @@ namespace DevExpress.XtraEditors
 
         public event ButtonPressedEventHandler ButtonClick { add => Properties.ButtonClick += value; remove => Properties.ButtonClick -= value; }
         public event ButtonPressedEventHandler ButtonPressed { add => Properties.ButtonPressed += value; remove => Properties.ButtonPressed -= value; }
-
-        public void PerformClick(EditorButton button) => Properties.RaiseButton(this, button);
 
         protected override void ShowValue()
         {
@@ -318,7 +315,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public object GetSelectedDataRow() => Properties.RowOf(EditValue);
     }
 
     public class LookUpEdit : LookUpEditBase
@@ -452,7 +448,6 @@ namespace DevExpress.XtraEditors
         }
 
         public bool Checked { get => EditValue is bool b && b; set => EditValue = value; }
-        public event EventHandler CheckedChanged { add => EditValueChanged += value; remove => EditValueChanged -= value; }
 
         protected override void ShowValue()
         {
@@ -476,7 +471,6 @@ namespace DevExpress.XtraEditors
         }
 
         public bool IsOn { get => EditValue is bool b && b; set => EditValue = value; }
-        public event EventHandler Toggled { add => EditValueChanged += value; remove => EditValueChanged -= value; }
 
         protected override void ShowValue()
         {
@@ -522,7 +516,7 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public void LoadImage()
+        void LoadImage()
         {
             using (var dlg = new OpenFileDialog { Filter = "Images|*.png;*.jpg;*.jpeg;*.bmp;*.gif|*.*|*.*" })
             {

@@ -115,26 +115,12 @@ namespace DevExpress.XtraGrid.Columns
     {
         public GridColumn() { Summary = new GridColumnSummaryItemCollection(this); }
         public GridColumnSummaryItemCollection Summary { get; }
-        public GridColumnSummaryItem SummaryItem => Summary.FirstOrDefault();
         public GridView View => (Owner as GridColumnCollection)?.View;
-        public int AbsoluteIndex => (Owner as GridColumnCollection)?.IndexOf(this) ?? -1;
     }
 
     public class GridColumnCollection : ColumnCollectionBase<GridColumn>
     {
         internal GridView View;
-        public GridColumn AddField(string fieldName)
-        {
-            var c = new GridColumn { FieldName = fieldName };
-            Add(c);
-            return c;
-        }
-        public GridColumn AddVisible(string fieldName, string caption = null)
-        {
-            var c = new GridColumn { FieldName = fieldName, Caption = caption, Visible = true };
-            Add(c);
-            return c;
-        }
     }
 
     /// <summary>A footer total of one column.</summary>
@@ -268,7 +254,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InRow => HitTest == GridHitTest.Row || HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator;
         public bool InRowCell => HitTest == GridHitTest.RowCell;
         public bool InColumn => HitTest == GridHitTest.Column;
-        public bool IsValid => HitTest != GridHitTest.None;
     }
 }
 
@@ -290,10 +275,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowFooter { get => footer; set => Set(ref footer, value); }
         public NewItemRowPosition NewItemRowPosition { get => newRow; set => Set(ref newRow, value); }
         public bool ShowGroupPanel { get; set; } = true;
-        public bool ShowIndicator { get; set; } = true;
-        public bool ColumnAutoWidth { get; set; } = true;
-        public bool ShowAutoFilterRow { get; set; }
-        public bool EnableAppearanceEvenRow { get; set; }
     }
 
     public class GridOptionsBehavior : ViewOptions
@@ -308,13 +289,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         bool multi;
         public bool MultiSelect { get => multi; set => Set(ref multi, value); }
         public GridMultiSelectMode MultiSelectMode { get; set; }
-        public bool EnableAppearanceFocusedCell { get; set; } = true;
     }
 
     public class GridOptionsDetail : ViewOptions
     {
         public bool ShowDetailTabs { get; set; } = true;
-        public bool EnableMasterViewMode { get; set; } = true;
     }
 
     public class CustomRowCellEditEventArgs : EventArgs
@@ -404,7 +383,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
-        public event EventHandler FocusedRowChanged;
 
         #region data
         internal void SetSource(object ds)
@@ -503,10 +481,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public int RowCount => order.Count;
         public int DataRowCount => order.Count;
-        public bool IsNewItemRow(int rowHandle) => rowHandle == GridControl.NewItemRowHandle;
-        public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < order.Count || rowHandle == GridControl.NewItemRowHandle && HasNewRow;
         public int GetVisibleRowHandle(int listSourceRowIndex) { int h = order.IndexOf(listSourceRowIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
-        public int GetDataSourceRowIndex(int rowHandle) => ListIndex(rowHandle);
 
         public object GetRow(int rowHandle)
         {
@@ -514,7 +489,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             int i = ListIndex(rowHandle);
             return i < 0 ? null : list[i];
         }
-        public object GetFocusedRow() => GetRow(focused);
 
         public int FocusedRowHandle
         {
@@ -531,7 +505,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (handle == focused) return;
             focused = handle;
             UpdateDetail();
-            FocusedRowChanged?.Invoke(this, EventArgs.Empty);
         }
 
         public int[] GetSelectedRows()
@@ -542,12 +515,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             return focused >= 0 ? new[] { focused } : new int[0];
         }
 
-        public void DeleteRow(int rowHandle) => DeleteRows(new[] { rowHandle });
-        public void DeleteSelectedRows() => DeleteRows(GetSelectedRows());
-
-        void DeleteRows(int[] handles)
+        public void DeleteSelectedRows()
         {
-            foreach (int i in handles.Select(ListIndex).Where(i => i >= 0).OrderByDescending(i => i).ToList())
+            foreach (int i in GetSelectedRows().Select(ListIndex).Where(i => i >= 0).OrderByDescending(i => i).ToList())
                 try { list.RemoveAt(i); } catch (NotSupportedException) { }
             dirtyRow = GridControl.InvalidRowHandle;
             if (!(list is IBindingList)) { BuildOrder(); Core?.Request(false); }
@@ -574,8 +544,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (core != null && r >= 0 && r < core.RowCount) core.InvalidateRow(r);
             grid?.Footer.Invalidate();
         }
-
-        public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(focused, fieldName, value);
 
         public string GetRowCellDisplayText(int rowHandle, string fieldName) =>
             GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName) ?? new GridColumn { FieldName = fieldName });
@@ -674,7 +642,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         bool IGridCoreOwner.Editable(int row, ColumnBase c)
         {
             var p = props.Find(c.FieldName, false);
-            return OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly
+            return OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && !c.OptionsColumn.ReadOnly
                 && c.UnboundType == UnboundColumnType.Bound && p != null && !p.IsReadOnly;
         }
 
@@ -714,7 +682,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void SortBy(GridColumn c)
         {
-            if (c == null || !c.OptionsColumn.AllowSort || (c.ColumnEdit is RepositoryItemButtonEdit be && be.TextEditStyle != TextEditStyles.Standard)) return;
+            if (c == null || (c.ColumnEdit is RepositoryItemButtonEdit be && be.TextEditStyle != TextEditStyles.Standard)) return;
             sortDesc = sortColumn == c && !sortDesc;
             sortColumn = c;
             BuildOrder();

@@ -37,8 +37,6 @@ namespace DevExpress.XtraTreeList.Nodes
         /// <summary>The value of a field (a field name or a TreeListColumn) of the node's row.</summary>
         public object GetValue(object column) =>
             DataHelper.GetValue(Row, column is TreeListColumn c ? c.FieldName : Convert.ToString(column));
-        public string GetDisplayText(object column) => Convert.ToString(GetValue(column));
-        public object this[object column] => GetValue(column);
     }
 }
 
@@ -47,15 +45,11 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsView
     {
         public bool ShowIndentAsRowStyle { get; set; }
-        public bool ShowColumns { get; set; } = true;
-        public bool ShowIndicator { get; set; } = true;
-        public bool ShowHorzLines { get; set; } = true;
     }
 
     public class TreeListOptionsBehavior
     {
         public bool Editable { get; set; } = true;
-        public bool PopulateServiceColumns { get; set; }
     }
 
     /// <summary>Rows of DataSource nested by ParentFieldName = KeyFieldName of another row; rows without a parent are roots.</summary>
@@ -79,7 +73,7 @@ namespace DevExpress.XtraTreeList
             core.CellPainting += PaintCell;
             core.CellMouseClick += (s, e) => { var n = Node(e.RowIndex); if (n != null && e.ColumnIndex >= 0 && core.Columns[e.ColumnIndex].DisplayIndex == 0 && e.X < (n.Level + 1) * Indent) Toggle(e.RowIndex); };
             core.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) Toggle(e.RowIndex); };
-            core.CurrentCellChanged += (s, e) => { if (core.CurrentCell != null) SetFocused(Node(core.CurrentCell.RowIndex)); };
+            core.CurrentCellChanged += (s, e) => { if (core.CurrentCell != null) focusedNode = Node(core.CurrentCell.RowIndex); };
             Columns.Changed = () => core.Request(true);
             Controls.Add(core);
             Size = new Size(400, 200);
@@ -92,7 +86,6 @@ namespace DevExpress.XtraTreeList
         public TreeListOptionsView OptionsView { get; } = new TreeListOptionsView();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
         public List<TreeListNode> Nodes => roots;
-        public event EventHandler FocusedNodeChanged;
 
         public TreeListNode FocusedNode
         {
@@ -100,24 +93,13 @@ namespace DevExpress.XtraTreeList
             set
             {
                 for (var p = value?.ParentNode; p != null; p = p.ParentNode) p.SetExpanded(true);
-                SetFocused(value);
+                focusedNode = value;
                 RefreshVisible();
                 core.SelectRow(visible.IndexOf(value));
             }
         }
 
-        void SetFocused(TreeListNode node)
-        {
-            if (node == focusedNode) return;
-            focusedNode = node;
-            FocusedNodeChanged?.Invoke(this, EventArgs.Empty);
-        }
-
         internal IEnumerable<TreeListNode> AllNodes() => Walk(roots, false);
-        public void ExpandAll() { foreach (var n in AllNodes()) n.SetExpanded(true); NodesChanged(); }
-        public void CollapseAll() { foreach (var n in AllNodes()) n.SetExpanded(false); NodesChanged(); }
-        public TreeListNode FindNodeByKeyID(object key) => AllNodes().FirstOrDefault(n => DataHelper.ValuesEqual(n.GetValue(keyField), key));
-        public void RefreshDataSource() => Build();
         public void BeginInit() { }
         public void EndInit() { }
 
@@ -164,7 +146,7 @@ namespace DevExpress.XtraTreeList
             {
                 if (DataHelper.IsDetailList(p.PropertyType)) continue;
                 var col = Columns.ColumnByFieldName(p.Name);
-                bool service = !OptionsBehavior.PopulateServiceColumns && (p.Name == keyField || p.Name == parentField);
+                bool service = p.Name == keyField || p.Name == parentField;
                 if (service && col != null && col.Tag == (object)this) Columns.Remove(col);
                 else if (!service && col == null) Columns.Add(new TreeListColumn { FieldName = p.Name, Name = "col" + p.Name, Visible = true, Tag = this });
             }
@@ -239,7 +221,7 @@ namespace DevExpress.XtraTreeList
         bool IGridCoreOwner.Editable(int row, ColumnBase c)
         {
             var p = props.Find(c.FieldName, false);
-            return OptionsBehavior.Editable && c.OptionsColumn.AllowEdit && !c.OptionsColumn.ReadOnly && p != null && !p.IsReadOnly;
+            return OptionsBehavior.Editable && !c.OptionsColumn.ReadOnly && p != null && !p.IsReadOnly;
         }
 
         void IGridCoreOwner.PushValue(int row, ColumnBase c, object value)
@@ -250,7 +232,7 @@ namespace DevExpress.XtraTreeList
         void IGridCoreOwner.CellButton(int row, ColumnBase c)
         {
             if (!(c.ColumnEdit is RepositoryItemButtonEdit be)) return;
-            SetFocused(Node(row));
+            focusedNode = Node(row);
             if (buttonHost == null) { buttonHost = new ButtonEdit { Visible = false }; Controls.Add(buttonHost); }
             be.RaiseButton(buttonHost, be.Buttons.FirstOrDefault(b => b.Visible) ?? new EditorButton());
         }
