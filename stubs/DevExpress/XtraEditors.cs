@@ -219,6 +219,13 @@ namespace DevExpress.XtraEditors
             tb.Multiline = true; tb.AcceptsReturn = true; tb.ScrollBars = ScrollBars.Vertical;
             return tb;
         }
+
+        // Mono keeps a multi-line box at its first height until the editor is resized once shown.
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            BeginInvoke(new Action(() => { var s = Size; Size = new Size(s.Width, s.Height + 1); Size = s; }));
+        }
     }
 
     /// <summary>A text editor with buttons (Properties.Buttons) that raise ButtonPressed and ButtonClick.</summary>

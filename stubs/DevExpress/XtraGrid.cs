@@ -629,6 +629,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         #region IGridCoreOwner
         IList<ColumnBase> IGridCoreOwner.ShownColumns => Columns.Shown.Cast<ColumnBase>().ToList();
         int IGridCoreOwner.RowTotal => order.Count + (HasNewRow ? 1 : 0);
+        int IGridCoreOwner.FocusedRow => RowOf(focused);
         object IGridCoreOwner.RawValue(int row, ColumnBase c) => GetRowCellValue(HandleOf(row), (GridColumn)c);
 
         string IGridCoreOwner.DisplayText(int row, ColumnBase c)

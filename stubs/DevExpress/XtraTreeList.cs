@@ -140,7 +140,7 @@ namespace DevExpress.XtraTreeList
                 if (pk != null && byKey.TryGetValue(pk, out var parent) && !IsWithin(parent, n)) { parent.Nodes.Add(n); n.ParentNode = parent; }
                 else roots.Add(n);
             }
-            focusedNode = focusedKey == null ? null : nodes.FirstOrDefault(n => Equals(n.GetValue(keyField), focusedKey));
+            focusedNode = (focusedKey == null ? null : nodes.FirstOrDefault(n => Equals(n.GetValue(keyField), focusedKey))) ?? roots.FirstOrDefault();
 
             foreach (PropertyDescriptor p in props)
             {
@@ -208,6 +208,7 @@ namespace DevExpress.XtraTreeList
         #region IGridCoreOwner
         IList<ColumnBase> IGridCoreOwner.ShownColumns => Columns.Shown.Cast<ColumnBase>().ToList();
         int IGridCoreOwner.RowTotal => visible.Count;
+        int IGridCoreOwner.FocusedRow => focusedNode == null ? -1 : visible.IndexOf(focusedNode);
         object IGridCoreOwner.RawValue(int row, ColumnBase c) => props.Find(c.FieldName, false) == null ? null : Node(row)?.GetValue(c.FieldName);
 
         string IGridCoreOwner.DisplayText(int row, ColumnBase c)
