@@ -39,8 +39,8 @@ if [ "$mode" = test ]; then
   set -e
   sum=$(grep -oE "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+, Skipped: [0-9]+" /tmp/gymnote-tests.log | tail -1)
   if [ -n "$sum" ]; then
-    read -r t e f s < <(echo "$sum" | grep -oE "[0-9]+" | tr '\n' ' ')
-    echo "$((t - e - f - s)) passed, $((e + f)) failed, $s skipped"
+    set -- $(echo "$sum" | grep -oE "[0-9]+")
+    echo "$(($1 - $2 - $3 - $4)) passed, $(($2 + $3)) failed, $4 skipped"
   fi
   exit "$rc"
 fi
