@@ -59,10 +59,6 @@ namespace GymNote.Forms
         {
             InitializeComponent();
 
-            b4info();
-
-            FormInfo();
-
             using (var db = new DB())
             {
                 CusVen = db.CustomersAndVendor.FirstOrDefault(x => x.ID == id);
@@ -70,6 +66,10 @@ namespace GymNote.Forms
             }
 
             GetData();
+
+            b4info();
+
+            FormInfo();
             isNew = false;
             Text = IsCustomer ? "العميل - " + CusVen.Name_AR : "المورد - " + CusVen.Name_AR;
             Load += Frm_CustomerAndVendors_Load;

@@ -52,6 +52,7 @@ namespace GymNote.Forms
             // Both editors share one handler, so the end time refreshes when either value changes.
             WorkHours.EditValueChanged += WorkHours_EditValueChanged;
             ShiftSTime.EditValueChanged += WorkHours_EditValueChanged;
+            WorkHours_EditValueChanged(this, EventArgs.Empty);
         }
 
         private void WorkHours_EditValueChanged(object sender, EventArgs e)
@@ -99,6 +100,7 @@ namespace GymNote.Forms
                 employee.AccountID = EmAcc.ID;
                 db.Emps.AddOrUpdate(employee);
                 db.SaveChanges();
+                newone = false;
                 PartID = employee.ID;
                 PartName = employee.NameAr;
 

@@ -74,6 +74,7 @@ namespace GymNote.Forms
 
         public virtual void New()
         {
+            GetData();
             PartID = 0;
             PartName = "";
         }

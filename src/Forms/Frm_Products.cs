@@ -327,7 +327,6 @@ namespace GymNote.Forms
                     } while (db.ProductUnits.Any(x => x.Barcode == barCode) || (dgv.DataSource as BindingList<ProductUnit>).Any(x => x.Barcode == barCode));
                 }
                 dgv.SetRowCellValue(e.RowHandle, dgv.Columns["Barcode"], barCode);
-                e.Valid = true;
             }
             DB db2 = new DB();
             string bCode = dgv.GetRowCellValue(e.RowHandle, dgv.Columns["Barcode"]).ToString();
@@ -344,7 +343,6 @@ namespace GymNote.Forms
                 || (dgv.DataSource as BindingList<ProductUnit>).Any(x => x.Barcode == bCode));
 
                 dgv.SetRowCellValue(e.RowHandle, dgv.Columns["Barcode"], bCode);
-                e.Valid = true;
             }
         }
 
