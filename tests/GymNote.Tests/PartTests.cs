@@ -90,6 +90,7 @@ namespace GymNote.Tests
             Modal<Frm_CustomerReg>(() => f.BtnSave.PerformClick(), r => reg = Get<LookUpEdit>(r, "LkpCustomer").EditValue);
             Assert.Equal((IdOf(name), guid), (reg, AccGuid(name, code, Session.Cus)));
             int id = IdOf(name);
+            Assert.Equal("Frm_Customer", Ui(() => { using (var e = new Frm_CustomerAndVendors(id)) return e.Name; }));
 
             var list = Show(() => new Frm_CustomerAndVendorsList(true));
             int h = ShownRow(list, id);
