@@ -41,7 +41,6 @@ namespace GymNote.Forms
         public override void New()
         {
             branch = new Branch() { Code = MakeNewCode() };
-            GetData();
             base.New();
         }
 
@@ -134,12 +133,7 @@ namespace GymNote.Forms
 
         void Row(string caption, Control editor)
         {
-            int right = ClientSize.Width - 30;
-            editor.Width = 280;
-            editor.Location = new System.Drawing.Point(right - 130 - editor.Width, rowY);
-            body.Controls.Add(new LabelControl() { Text = caption, Location = new System.Drawing.Point(right - 120, rowY + 3), Size = new System.Drawing.Size(120, 20) });
-            body.Controls.Add(editor);
-            rowY += editor.Height + 8;
+            rowY = AddRow(body, rowY, caption, editor, 280);
         }
 
         private void InitializeComponent()

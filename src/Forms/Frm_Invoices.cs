@@ -136,14 +136,7 @@ namespace GymNote.Forms
                     rows.Add(new[] { "المدفوع", h.Paid.ToString() });
                     rows.Add(new[] { "المتبقي", h.Remain.ToString() });
                     PrintReceipt(rows);
-                    db.UserLogs.Add(new UserLog()
-                    {
-                        UserID = Session.User?.ID ?? 0,
-                        ScreenID = scr?.ScreenID ?? 0,
-                        ActionType = (byte)Lists.Actions.Print,
-                        ActionDate = DateTime.Now,
-                        ActionDet = h.Code + " (" + h.ID + ")"
-                    });
+                    db.UserLogs.Add(NewLog(scr, Lists.Actions.Print, h.Code + " (" + h.ID + ")"));
                 }
                 db.SaveChanges();
             }

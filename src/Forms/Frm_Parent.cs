@@ -107,17 +107,39 @@ namespace GymNote.Forms
         {
             using (DAL.DB db = new DAL.DB())
             {
-                db.UserLogs.Add(new DAL.UserLog()
-                {
-                    UserID = Session.User?.ID ?? 0,
-                    ScreenID = Screen?.ScreenID ?? 0,
-                    ActionType = (byte)action,
-                    ActionDate = DateTime.Now,
-                    ActionDet = PartName + " (" + PartID + ")"
-                });
+                db.UserLogs.Add(NewLog(Screen, action, PartName + " (" + PartID + ")"));
                 db.SaveChanges();
             }
             LblStatus.Text = message;
+        }
+
+        /// <summary>
+        /// The UserLog row of one action of the logged-in user on a screen.
+        /// </summary>
+        protected static DAL.UserLog NewLog(ScreenProfiles scr, Lists.Actions action, string det)
+        {
+            return new DAL.UserLog()
+            {
+                UserID = Session.User?.ID ?? 0,
+                ScreenID = scr?.ScreenID ?? 0,
+                ActionType = (byte)action,
+                ActionDate = DateTime.Now,
+                ActionDet = det
+            };
+        }
+
+        /// <summary>
+        /// Places a caption and its editor as the row at height y of a screen laid out in code, and
+        /// returns the height of the next row.
+        /// </summary>
+        protected int AddRow(Panel body, int y, string caption, Control editor, int width)
+        {
+            int right = ClientSize.Width - 30;
+            editor.Width = width;
+            editor.Location = new Point(right - 130 - width, y);
+            body.Controls.Add(new LabelControl() { Text = caption, Location = new Point(right - 120, y + 3), Size = new Size(120, 20) });
+            body.Controls.Add(editor);
+            return y + editor.Height + 8;
         }
     }
 }

@@ -46,7 +46,6 @@ namespace GymNote.Forms
         public override void New()
         {
             user = new User() { Status = true };
-            GetData();
             base.New();
         }
 
