@@ -78,7 +78,7 @@ namespace GymNote.Forms
         /// </summary>
         private void BoxCat_EditValueChanged(object sender, EventArgs e)
         {
-            if (BoxCat.EditValue == null) return;
+            if (BoxCat.EditValue == null || Convert.ToInt32(BoxCat.EditValue) == 0) return;
             int catid = Convert.ToInt32(BoxCat.EditValue);
 
             using (DB db = new DB())

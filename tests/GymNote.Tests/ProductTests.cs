@@ -126,6 +126,9 @@ public class ProductTests
             Wait(() => Get<GridView>(f, "DGV_Units").RowCount == 2);
             Ui(() => f.BtnSave.PerformClick());
             id = Int(Q("select `ID` from dbo.`Product` where `Name`=@p0 and `Code`=@p1 and `CategoryID`=@p2", "prd " + tag, code, leafId));
+            string next = System.Text.RegularExpressions.Regex.Replace(code, @"\d+$", m => (long.Parse(m.Value) + 1).ToString().PadLeft(m.Length, '0'));
+            Ui(() => f.BtnNew.PerformClick());
+            Assert.Equal((next, "", 0), Ui(() => (Get<TextEdit>(f, "txtCode").Text, Get<TextEdit>(f, "TxtName").Text, Get<GridView>(f, "DGV_Units").RowCount)));
         }
         finally { Close(f); }
 
@@ -144,6 +147,7 @@ public class ProductTests
             Q("delete from dbo.`InvoiceDetail` where `ItemID`=@p0", id);
             Ui(() => g.BtnDelete.PerformClick());
             Assert.Equal(0, Count("Product", "`ID`=@p0", id) + Count("ProductUnit", "`ProductID`=@p0", id));
+            Assert.Equal(("", 0), Ui(() => (Get<TextEdit>(g, "TxtName").Text, v.RowCount)));
         }
         finally { Close(g); }
     }
