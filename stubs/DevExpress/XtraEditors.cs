@@ -348,6 +348,7 @@ namespace DevExpress.XtraEditors
     public class SpinEdit : ButtonEdit
     {
         NumericUpDown Nud => (NumericUpDown)Inner;
+        bool typing;
         protected override RepositoryItem CreateProperties() => new RepositoryItemSpinEdit();
         public new RepositoryItemSpinEdit Properties => (RepositoryItemSpinEdit)base.Properties;
 
@@ -355,6 +356,13 @@ namespace DevExpress.XtraEditors
         {
             var n = new NumericUpDown { Minimum = -1000000000m, Maximum = 1000000000m, RightToLeft = RightToLeft.No };
             n.ValueChanged += (s, e) => FromInner(n.Value);
+            // Mono reads a typed number only when the box is left: the value changes as it is typed, the text stays as typed.
+            n.TextChanged += (s, e) =>
+            {
+                if (!n.ContainsFocus || !decimal.TryParse(n.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out decimal v)) return;
+                typing = true;
+                try { FromInner(v); } finally { typing = false; }
+            };
             return n;
         }
 
@@ -372,6 +380,7 @@ namespace DevExpress.XtraEditors
 
         protected override void ShowValue()
         {
+            if (typing) return;
             var p = Properties;
             bool unlimited = p.MinValue == 0 && p.MaxValue == 0;
             Nud.Minimum = unlimited ? -1000000000m : p.MinValue;
@@ -392,7 +401,8 @@ namespace DevExpress.XtraEditors
 
         internal override Control CreateInner()
         {
-            var p = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = " " };
+            // Mono's calendar draws no day whose text is taller than its cell, as at the default font size.
+            var p = new DateTimePicker { Format = DateTimePickerFormat.Custom, CustomFormat = " ", CalendarFont = new Font(FontFamily.GenericSansSerif, 8f) };
             p.ValueChanged += (s, e) => FromInner(p.Value.Date);
             p.CloseUp += (s, e) => FromInner(p.Value.Date);
             return p;
