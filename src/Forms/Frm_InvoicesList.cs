@@ -238,7 +238,7 @@ namespace GymNote.Forms
             flyoutPanel1.HidePopup();
         }
         /// <summary>
-        /// A fresh menu item pair is created each time the menu opens, and it is added only for row
+        /// A fresh set of menu items is created each time the menu opens, and they are added only for row
         /// or empty-row hits. When the grid supplies no menu, a new GridViewMenu is created so the
         /// items still have somewhere to go.
         /// </summary>
@@ -252,6 +252,10 @@ namespace GymNote.Forms
             RefreshItem.Caption = "تحديث";
             RefreshItem.Click += RefreshBtn_Click;
 
+            DXMenuItem PrintItem = new DXMenuItem();
+            PrintItem.Caption = "طباعة";
+            PrintItem.Click += PrintBtn_Click;
+
             GridView View = sender as GridView;
 
             if (e.Menu == null)
@@ -263,6 +267,7 @@ namespace GymNote.Forms
 
                 e.Menu.Items.Add(SearchItem);
                 e.Menu.Items.Add(RefreshItem);
+                e.Menu.Items.Add(PrintItem);
 
             }
         }

@@ -212,4 +212,28 @@ public class StaffTests
             f.Close();
         });
     }
+
+    [Fact]
+    public void InvoicesList_PrintMenuOnEmptyArea_OneReceiptAndUserLogPerSelectedInvoice()
+    {
+        var d = new DateTime(2021, 7, 10, 11, 0, 0);
+        string c1 = Uniq("R1"), c2 = Uniq("R2"), dir = System.IO.Path.Combine(Application.StartupPath, "Default");
+        Invoice(1, c1, d, 50, 0, "n"); Invoice(1, c2, d, 50, 0, "n");
+        var f = Show(() => new Frm_InvoicesList(Lists.InvoiceType.Sales));
+        var v = f.DGV_List;
+        Search(f, d.Date, d.Date);
+        Assert.Equal(2, Ui(() => v.RowCount));
+        var t0 = DateTime.Now;
+        Ui(() =>
+        {
+            var g = v.GridControl.Controls.OfType<DataGridView>().Single();
+            g.Rows[0].Selected = g.Rows[1].Selected = true;
+            v.PopupMenuShowing += (s, e) => { e.Allow = false; e.Menu.Items.Single(i => i.Caption == "طباعة").OnClick(); };
+            typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(g, new[] { new MouseEventArgs(MouseButtons.Right, 1, 5, g.GetRowDisplayRectangle(1, false).Bottom + 10, 0) });
+            f.Close();
+        });
+        Assert.Equal(2, System.IO.Directory.GetFiles(dir, "*.png").Count(p => System.IO.File.GetLastWriteTime(p) >= t0));
+        Assert.Equal(2, Id("select count(*) from dbo.UserLog where ActionType = 6 and split_part(ActionDet, ' (', 1) in (@p0, @p1)", c1, c2));
+    }
 }
