@@ -261,4 +261,15 @@ public class ProductTests
         finally { Q("delete from dbo.`ProductUnit` where `ProductID`=@p0; delete from dbo.`Product` where `ID`=@p0", p); }
         Wait(() => row() == null);
     }
+
+    [Fact]
+    public void CostDistribution_ByQtyUntilByPriceChosen() => Ui(() =>
+    {
+        using (var c = new GymNote.UserControl.CostDistribution())
+        {
+            Assert.Equal(Lists.CostDistribution.ByQty, c.SelectedOption);
+            c.group.Controls.Cast<Control>().SelectMany(x => x.Controls.OfType<RadioButton>()).Single(r => r.Text == "حسب السعر").PerformClick();
+            Assert.Equal(Lists.CostDistribution.ByPrice, c.SelectedOption);
+        }
+    });
 }

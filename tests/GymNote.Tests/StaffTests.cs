@@ -77,6 +77,9 @@ public class StaffTests
         Ui(() => list.Close());
     }
 
+    const string AddEmp = @"insert into dbo.Emp (EmployeeCode, NameAr, BirthDate, Sex, AccountID, SocialID, Phone_1, Address, Type, WorkHour, ShiftSTime)
+            values ('E-' || md5(@p0), @p0, '1990-01-01', 1, 0, 0, '-', '-', 1, 8, '2000-01-01 09:00')";
+
     static void Punch(int emp, DateTime day, int branch, params double[] hours)
     {
         int h = Id("insert into dbo.EmpAttendHeader (EmpID, Date, Branch) values (@p0, @p1, @p2) returning ID", emp, day, branch);
@@ -87,8 +90,7 @@ public class StaffTests
     public void Attendance_ReportShowsInOutLateAndTotal_DateEmployeeAndBranchFiltersDropOtherRows()
     {
         var d = new DateTime(2020, 3, 10);
-        string a = Uniq("حضور"), b = Uniq("حضور"), emp = @"insert into dbo.Emp (EmployeeCode, NameAr, BirthDate, Sex, AccountID, SocialID, Phone_1, Address, Type, WorkHour, ShiftSTime)
-            values ('E-' || md5(@p0), @p0, '1990-01-01', 1, 0, 0, '-', '-', 1, 8, '2000-01-01 09:00') returning ID";
+        string a = Uniq("حضور"), b = Uniq("حضور"), emp = AddEmp + " returning ID";
         int ea = Id(emp, a), eb = Id(emp, b);
         Punch(ea, d, 1, 17 + 5 / 60.0, 9 + 20 / 60.0, 12);
         Punch(ea, d.AddDays(1), 1, 10.75, 12);
@@ -235,5 +237,23 @@ public class StaffTests
         });
         Assert.Equal(2, System.IO.Directory.GetFiles(dir, "*.png").Count(p => System.IO.File.GetLastWriteTime(p) >= t0));
         Assert.Equal(2, Id("select count(*) from dbo.UserLog where ActionType = 6 and split_part(ActionDet, ' (', 1) in (@p0, @p1)", c1, c2));
+    }
+
+    [Fact]
+    public void EmployeesList_ExportWritesCaptionsThenShownValues()
+    {
+        string name = Uniq("تصدير"), file = System.IO.Path.GetTempFileName() + ".csv";
+        var code = Q(AddEmp + " returning EmployeeCode", name);
+        Assert.True(WaitFor(() => Session.Employee.Any(x => x.NameAr == name)));
+        var list = Show(() => new Frm_EmployeesList());
+        Modal<Form>(() => list.BtnExport.PerformClick(), dlg =>
+        {
+            dlg.Controls.OfType<ComboBox>().Single(c => c.Text.EndsWith(".csv")).Text = file;
+            dlg.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+        });
+        var lines = System.IO.File.ReadAllLines(file);
+        Assert.Equal(("EmployeeCode,NameAr,BirthDate,Phone_1,Address,SocialID,Pic", Ui(() => list.DGV_List.RowCount) + 1), (lines[0], lines.Length));
+        Assert.Contains(code + "," + name + ",01/01/1990,-,-,0,", lines);
+        Ui(() => list.Close());
     }
 }
