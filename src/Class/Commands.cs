@@ -93,12 +93,14 @@ namespace GymNote.Class
 
         }
 
+        // One generator for all calls: a new time-seeded one per call repeats its digits within a tick.
+        static readonly Random random = new Random();
+
         public static string Code(int Type, string Icode)
         {
             string _chars = "0123456789";
 
             char[] charactersarray = new char[2];
-            Random random = new Random();
 
             for (int i = 0; i < charactersarray.Length; i++)
             {
@@ -180,7 +182,7 @@ namespace GymNote.Class
                 catch
                 {
 
-                    return memoryStream.ToArray();
+                    return null;
                 }
             }
         }

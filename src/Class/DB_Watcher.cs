@@ -101,7 +101,7 @@ namespace GymNote.Class
             Units = Watch<Unit>(connectionString, "Unit", Units_Changed);
             Products = Watch<Product>(connectionString, "Product", Products_Changed);
             Productsu = Watch<ProductUnit>(connectionString, "ProductUnit", Productsu_Changed);
-            StoreLog = Watch<StoreLog>(connectionString, "StoreLog", StoreLog_Changed);
+            StoreLog = Watch<StoreLog>(connectionString, "StoreLog", StoreLog_Changed, includeOldValues: true);
             Vendors = Watch<CustomerAndVendor>(connectionString, "CustomerAndVendor", Vendors_Changed, new VendorsOnly());
             Customers = Watch<CustomerAndVendor>(connectionString, "CustomerAndVendor", Customers_Changed, new CustomersOnly());
             CustomerAndVendor = Watch<Accounts>(connectionString, "Account", CustomerAndVendor_Changed);
@@ -111,9 +111,9 @@ namespace GymNote.Class
             PayTypes = Watch<PayType>(connectionString, "PayType", PayTypes_Changed);
         }
 
-        static SqlTableDependency<T> Watch<T>(string connectionString, string table, ChangedEventHandler<T> handler, ITableDependencyFilter filter = null) where T : class, new()
+        static SqlTableDependency<T> Watch<T>(string connectionString, string table, ChangedEventHandler<T> handler, ITableDependencyFilter filter = null, bool includeOldValues = false) where T : class, new()
         {
-            var dependency = new SqlTableDependency<T>(connectionString, table, filter: filter);
+            var dependency = new SqlTableDependency<T>(connectionString, table, filter: filter, includeOldValues: includeOldValues);
             dependency.OnChanged += handler;
             dependency.Start();
             return dependency;
@@ -295,26 +295,29 @@ namespace GymNote.Class
         /// <summary>
         /// Stock balances are not patched from the changed row. The balance for the row's product
         /// and store is recomputed in full and the cached entry swapped, so every insert, update or
-        /// delete of a log line gives the same result.
+        /// delete of a log line gives the same result. An update recomputes the pair the line held
+        /// before as well, since it may have moved to another product or store.
         /// </summary>
         public static void StoreLog_Changed(object sender, RecordChangedEventArgs<StoreLog> e)
         {
             Application.OpenForms[0].Invoke(new Action(() =>
             {
-                        double bal = InventoryLists.GetProductBalanceInStore(e.Entity.ProductID, e.Entity.StoreID);
+                foreach (StoreLog log in new[] { e.Entity, e.EntityOldValues }.Where(x => x != null))
+                {
+                        double bal = InventoryLists.GetProductBalanceInStore(log.ProductID, log.StoreID);
                         // FirstOrDefault gives null when no balance for this product and store is
                         // cached yet; the removal then finds nothing and the new entry is simply
                         // added.
-                        Session.ProductsBalannces.Remove(Session.ProductsBalannces.FirstOrDefault(x => x.ProductID == e.Entity.ProductID && x.StoreID == e.Entity.StoreID));
+                        Session.ProductsBalannces.Remove(Session.ProductsBalannces.FirstOrDefault(x => x.ProductID == log.ProductID && x.StoreID == log.StoreID));
                         // The refreshed balance goes to the end of the list rather than its former
                         // position.
                         Session.ProductsBalannces.Add(new Session.ProducBalance
                         {
                             Balance = bal,
-                            ProductID = e.Entity.ProductID,
-                            StoreID = e.Entity.StoreID
+                            ProductID = log.ProductID,
+                            StoreID = log.StoreID
                         });
-
+                }
 
             }));
         }
@@ -368,8 +371,8 @@ namespace GymNote.Class
         }
 
         /// <summary>
-        /// Only accounts under the customer or vendor parent are mirrored; changes to other
-        /// accounts are ignored here.
+        /// Only accounts under the customer or vendor parent are mirrored; an account moved to
+        /// another parent leaves the list, and changes to other accounts are ignored here.
         /// </summary>
         public static void CustomerAndVendor_Changed(object sender, RecordChangedEventArgs<Accounts> e)
         {
@@ -384,11 +387,11 @@ namespace GymNote.Class
 
                     else if (e.ChangeType == TableDependency.SqlClient.Base.Enums.ChangeType.Update)
                     {
-                        // SingleOrDefault gives null for an unknown ID, so IndexOf returns -1 and
-                        // the Insert at -1 throws.
+                        // SingleOrDefault gives null for an unknown ID, such as an account just moved
+                        // under the parent; IndexOf then returns -1 and the account is added at the end.
                         int ind = Session.CustomerAndVendor.IndexOf(Session.CustomerAndVendor.SingleOrDefault(x => x.ID == e.Entity.ID));
                         Session.CustomerAndVendor.Remove(Session.CustomerAndVendor.SingleOrDefault(x => x.ID == e.Entity.ID));
-                        Session.CustomerAndVendor.Insert(ind, e.Entity);
+                        Session.CustomerAndVendor.Insert(ind < 0 ? Session.CustomerAndVendor.Count : ind, e.Entity);
                     }
 
                     else if (e.ChangeType == TableDependency.SqlClient.Base.Enums.ChangeType.Delete)
@@ -397,6 +400,8 @@ namespace GymNote.Class
                         Session.CustomerAndVendor.Remove(Session.CustomerAndVendor.SingleOrDefault(x => x.ID == e.Entity.ID));
                     }
                 }
+                else
+                    Session.CustomerAndVendor.Remove(Session.CustomerAndVendor.SingleOrDefault(x => x.ID == e.Entity.ID));
             }));
         }
 

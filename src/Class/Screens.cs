@@ -263,11 +263,7 @@ namespace GymNote.Class
                 Lists.Actions.Show
             }
         };
-        /// <summary>
-        /// Atendance is built with the name string "Accounting", the same string as the field
-        /// above. Code that looks up or stores entries by name will not tell these two apart.
-        /// </summary>
-        public static ScreenProfiles Atendance = new ScreenProfiles("Accounting", Reports, "", "")
+        public static ScreenProfiles Atendance = new ScreenProfiles("Atendance", Reports, "", "")
         {
             ScreenText = "حضور وانصراف",
             Actions = new List<Lists.Actions>()
@@ -418,11 +414,9 @@ namespace GymNote.Class
 
         #region Account
         /// <summary>
-        /// The name string passed here is "Update", the same as the Update group under MainSetting.
-        /// The ScreenText matches the Accounting group's. Neither the name nor the text alone
-        /// identifies this entry.
+        /// The ScreenText matches the Accounting group's; the name tells the two apart.
         /// </summary>
-        public static ScreenProfiles Account = new ScreenProfiles("Update", MainData, "", "")
+        public static ScreenProfiles Account = new ScreenProfiles("Account", MainData, "", "")
         {
             ScreenText = "الحسابات",
             Actions = new List<Lists.Actions>()

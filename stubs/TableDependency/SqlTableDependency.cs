@@ -18,9 +18,10 @@ namespace TableDependency.SqlClient
     public class SqlTableDependency<T> : IDisposable where T : class, new()
     {
         readonly string connectionString, schema, tableName, table, name, filter;
+        readonly bool includeOldValues;
         CancellationTokenSource cancel;
 
-        public SqlTableDependency(string connectionString, string tableName = null, string schemaName = null, ITableDependencyFilter filter = null)
+        public SqlTableDependency(string connectionString, string tableName = null, string schemaName = null, ITableDependencyFilter filter = null, bool includeOldValues = false)
         {
             var attr = typeof(T).GetCustomAttribute<TableAttribute>(true);
             this.connectionString = new NpgsqlConnectionStringBuilder(connectionString) { Pooling = false }.ToString();
@@ -30,7 +31,8 @@ namespace TableDependency.SqlClient
             this.filter = filter?.Translate();
             if (string.IsNullOrWhiteSpace(this.filter)) this.filter = null;
             // Dependencies with the same table and filter send the same rows, so they share trigger and channel.
-            name = "td_" + this.tableName + (this.filter == null ? "" : "_" + Hash(this.filter));
+            this.includeOldValues = includeOldValues;
+            name = "td_" + this.tableName + (this.filter == null ? "" : "_" + Hash(this.filter)) + (includeOldValues ? "_old" : "");
         }
 
         public event ChangedEventHandler<T> OnChanged;
@@ -98,6 +100,10 @@ namespace TableDependency.SqlClient
 
         void Raise(NpgsqlConnection conn, string payload)
         {
+            // With old values an update's payload ends in a line holding the row before it (JSON text holds no raw line break).
+            int line = payload.IndexOf('\n');
+            string old = line < 0 ? null : payload.Substring(line + 1);
+            if (line >= 0) payload = payload.Substring(0, line);
             int bar = payload.IndexOf('|');
             var type = (ChangeType)Enum.Parse(typeof(ChangeType), payload.Substring(0, bar), true);
             // The payload lacks bytea columns (and holds only the key when too long), so inserted and
@@ -106,19 +112,24 @@ namespace TableDependency.SqlClient
             if (type != ChangeType.Delete)
                 sql = "SELECT * FROM (SELECT 0 AS td_k, t.* FROM " + table + " t, json_populate_record(NULL::" + table +
                       ", @r::json) j WHERE t.\"ID\" = j.\"ID\" UNION ALL " + sql + ") x ORDER BY td_k LIMIT 1";
-            T entity = null;
-            using (var cmd = new NpgsqlCommand(sql, conn))
-            {
-                cmd.Parameters.AddWithValue("r", payload.Substring(bar + 1));
-                using (var rd = cmd.ExecuteReader())
-                    if (rd.Read()) entity = Map(rd);
-            }
+            T entity = Read(conn, sql, payload.Substring(bar + 1));
+            T oldEntity = old == null ? null : Read(conn, "SELECT * FROM json_populate_record(NULL::" + table + ", @r::json)", old);
             try
             {
-                OnChanged?.Invoke(this, new RecordChangedEventArgs<T>(type, entity));
+                OnChanged?.Invoke(this, new RecordChangedEventArgs<T>(type, entity, oldEntity));
             }
             catch (Exception)
             {
+            }
+        }
+
+        static T Read(NpgsqlConnection conn, string sql, string row)
+        {
+            using (var cmd = new NpgsqlCommand(sql, conn))
+            {
+                cmd.Parameters.AddWithValue("r", row);
+                using (var rd = cmd.ExecuteReader())
+                    return rd.Read() ? Map(rd) : null;
             }
         }
 
@@ -164,6 +175,7 @@ namespace TableDependency.SqlClient
                            "DECLARE r record; p text;\nBEGIN\n" +
                            "  IF TG_OP = 'DELETE' THEN r := OLD; ELSE r := NEW; END IF;\n" +
                            "  p := TG_OP || '|' || (to_jsonb(r) - " + drop + ")::text;\n" +
+                           (includeOldValues ? "  IF TG_OP = 'UPDATE' THEN p := p || chr(10) || (to_jsonb(OLD) - " + drop + ")::text; END IF;\n" : "") +
                            "  IF octet_length(p) > 7900 THEN p := TG_OP || '|' || json_build_object('ID', r.\"ID\")::text; END IF;\n" +
                            "  PERFORM pg_notify('" + L(name) + "', p);\n  RETURN NULL;\nEND $td$");
                 foreach (var (suffix, events, row) in new[] { ("_iu", "INSERT OR UPDATE", "NEW"), ("_d", "DELETE", "OLD") })

@@ -18,14 +18,17 @@ namespace TableDependency.SqlClient.Base.EventArgs
 
     public class RecordChangedEventArgs<T> : System.EventArgs where T : class, new()
     {
-        public RecordChangedEventArgs(ChangeType changeType, T entity)
+        public RecordChangedEventArgs(ChangeType changeType, T entity, T entityOldValues = null)
         {
             ChangeType = changeType;
             Entity = entity;
+            EntityOldValues = entityOldValues;
         }
 
         public ChangeType ChangeType { get; }
         public T Entity { get; }
+        /// <summary>The row before an update, when the dependency was made with includeOldValues.</summary>
+        public T EntityOldValues { get; }
     }
 
     public delegate void ChangedEventHandler<T>(object sender, RecordChangedEventArgs<T> e) where T : class, new();

@@ -17,7 +17,7 @@ namespace GymNote.Tests
     public class PartTests
     {
         const string Required = "هذا الحقل مطلوب", Parts = "dbo.[CustomerAndVendor]";
-        const string AddAcc = "INSERT INTO dbo.[Account] ([GUID], [ParentGUID], [Name], [Suspended], [DMType], [EndAcc], [Discriminator]) VALUES (@p0, @p1, 'اختبار', FALSE, 1, 2, 'Account') RETURNING [ID]";
+        internal const string AddAcc = "INSERT INTO dbo.[Account] ([GUID], [ParentGUID], [Name], [Suspended], [DMType], [EndAcc], [Discriminator]) VALUES (@p0, @p1, 'اختبار', FALSE, 1, 2, 'Account') RETURNING [ID]";
 
         static object Q(string sql, params object[] v) => Sql(Regex.Replace(sql, @"\[(\w+)\]", "\"$1\""), v);
         static long N(string sql, params object[] v) { var o = Q(sql, v); return o == null || o is DBNull ? 0 : Convert.ToInt64(o); }

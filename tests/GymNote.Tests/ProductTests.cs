@@ -199,6 +199,13 @@ public class ProductTests
             Assert.False(Ui(() => Session.Customer.Any(c => c.ID == ven) || Session.Vendor.Any(c => c.ID == cus)));
         }
         finally { Q("delete from dbo.`CustomerAndVendor` where `Code`=@p0", tag); }
+
+        // An account moved under the customer root joins the customers' and vendors' accounts; moved away, it leaves them.
+        int acc = Int(Sql(PartTests.AddAcc.Replace('[', '"').Replace(']', '"'), DateTime.Now.Ticks, Session.Emp));
+        Func<long, bool, bool> move = (parent, listed) => Q("update dbo.`Account` set `ParentGUID`=@p0 where `ID`=@p1", parent, acc) == null
+            && WaitFor(() => Session.CustomerAndVendor.Any(a => a.ID == acc) == listed);
+        try { Assert.Equal((true, true), (move(Session.Cus, true), move(Session.Emp, false))); }
+        finally { Q("delete from dbo.`Account` where `ID`=@p0", acc); }
     }
 
     [Fact]
@@ -234,11 +241,13 @@ public class ProductTests
         Func<double?> session = () => Session.ProductsBalannces.SingleOrDefault(b => b.ProductID == p && b.StoreID == 1)?.Balance;
         try
         {
-            log(1, 10, true); log(1, 5, true); int outRow = log(1, 3, false); log(2, 7, true);
+            int inRow = log(1, 10, true); log(1, 5, true); int outRow = log(1, 3, false); log(2, 7, true);
             Assert.Equal(new[] { 12.0, 7, 0 }, new[] { 1, 2, 3 }.Select(s => InventoryLists.GetProductBalanceInStore(p, s)));
             Wait(() => session() == 12);
             Q("delete from dbo.`StoreLog` where `ID`=@p0", outRow);
             Wait(() => session() == 15);
+            Q("update dbo.`StoreLog` set `StoreID`=2 where `ID`=@p0", inRow);
+            Wait(() => session() == 5);
         }
         finally { Q("delete from dbo.`StoreLog` where `ProductID`=@p0; delete from dbo.`Product` where `ID`=@p0", p); }
     }
