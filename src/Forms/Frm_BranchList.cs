@@ -60,13 +60,14 @@ namespace GymNote.Forms
             {
                 int id = 0;
                 // The ID is parsed from text, so a value that is not an integer opens nothing.
-                if (int.TryParse(DGV_List.GetFocusedRowCellValue("ID").ToString(), out id))
+                if (int.TryParse(DGV_List.GetFocusedRowCellValue("ID")?.ToString(), out id))
                 {
                     // Zero or negative IDs do not open a branch.
                     if (id > 0)
                     {
                         Frm_Branch frm = new Frm_Branch(id);
                         frm.ShowDialog();
+                        frm.Dispose();
                     }
                 }
             }

@@ -95,10 +95,10 @@ namespace GymNote.Forms
                 {
                     CatDatasource.DataSource = db.Categories.SingleOrDefault(x => x.Code == id);
                     newone = false;
-                    // BtnDelete is never disabled here, so it keeps its state from earlier
-                    // selections.
                     if (db.Categories.Where(z => z.ParentCode == ((DAL.Category)CatDatasource.Current).Code).Count() == 0)
                         BtnDelete.Enabled = true;
+                    else
+                        BtnDelete.Enabled = false;
                 }
             }
         }
@@ -168,6 +168,11 @@ namespace GymNote.Forms
                     returl = parentcodestring + newcoderest;
                 }
             }
+            // Joined digits can repeat a code already in the tree (root 11 and child 1 of root 1),
+            // so the counter moves on past any code in use.
+            int prefix = pid == 0 ? 0 : pid.ToString().Length;
+            while (Class.Session.Category.Any(x => x.Code.ToString() == returl))
+                returl = returl.Substring(0, prefix) + (Convert.ToInt64(returl.Substring(prefix)) + 1);
             // Throws if the joined digits go past the Int32 range.
             return Convert.ToInt32(returl);
         }
@@ -179,7 +184,7 @@ namespace GymNote.Forms
             // Category before it is read.
             SendKeys.SendWait("{TAB}");
             DAL.Category Cat = CatDatasource.Current as DAL.Category;
-            DAL.DB db = new DAL.DB();
+            using DAL.DB db = new DAL.DB();
             // Names are compared after trimming. The record's own ID is excluded so it can be
             // saved again under its current name.
             if (db.Categories.Where(x => x.Name.Trim() == CatName.Text.Trim() && x.ID != Cat.ID).Count() > 0)
@@ -189,7 +194,7 @@ namespace GymNote.Forms
             }
             code = Convert.ToInt32(LkpParentCategory.EditValue);
             // A code is only generated for a new category or when its parent changed. Otherwise
-            // the stored code is kept.
+            // the stored code is kept. Children of a moved category follow its new code.
             if (newone)
             {
                 Cat.Code = GetID(code);
@@ -199,7 +204,10 @@ namespace GymNote.Forms
             {
                 if (db.Categories.Single(x => x.ID == Cat.ID).ParentCode != code)
                 {
+                    int oldCode = db.Categories.Single(x => x.ID == Cat.ID).Code;
                     Cat.Code = GetID(code);
+                    foreach (var child in db.Categories.Where(x => x.ParentCode == oldCode))
+                        child.ParentCode = Cat.Code;
                     Cat.ParentCode = code;
                 }
             }

@@ -141,10 +141,9 @@ namespace GymNote.Forms
             CusVen.Address = Address.Text;
             CusVen.IsCustomer = IsCustomer;
             CusVen.Notes = Notes.Text;
-            // The casts need both lookups to hold a value. An empty lookup has a null EditValue,
-            // and the cast then throws.
-            CusVen.Sex = (int)LkpSex.EditValue;
-            CusVen.PayType = (int)LkpPay.EditValue;
+            // An empty lookup, such as the hidden sex of a vendor, has a null EditValue and gives 0.
+            CusVen.Sex = Convert.ToInt32(LkpSex.EditValue);
+            CusVen.PayType = Convert.ToInt32(LkpPay.EditValue);
             CusVen.Wight = Convert.ToDouble(SpnWight.EditValue);
         }
 
@@ -152,7 +151,7 @@ namespace GymNote.Forms
         {
             int errorcount = 0;
 
-            var db = new DB();
+            using var db = new DB();
 
             // The record's own ID is excluded, so editing an existing entry does not flag its
             // unchanged name as a duplicate. Names are compared trimmed, and only within the same
@@ -230,7 +229,7 @@ namespace GymNote.Forms
 
         public override void PrintBarcode()
         {
-            var db = new DB();
+            using var db = new DB();
 
             // The "Cus-" prefix is replaced with "99", so "Cus-00042" prints as "9900042".
             var cus = Session.Customer.Where(x => x.ID == CusVen.ID).Select(C => new BarcodeLabel<string, string>("العميل  " + C.Name_AR, C.Code.Replace("Cus-", "99")));
@@ -254,7 +253,7 @@ namespace GymNote.Forms
         /// </summary>
         public override void Save()
         {
-            var db = new DB();
+            using var db = new DB();
 
             var id = IsCustomer ? Session.Cus : Session.Vend;
             CusVenAcc.Name = NameAr.Text;

@@ -41,11 +41,12 @@ namespace GymNote.Forms
                 Int32 ID;
                 // The hidden ID column is parsed, and zero or negative IDs are skipped, so no
                 // detail form opens for a non-positive ID.
-                if (Int32.TryParse(DGV_List.GetFocusedRowCellValue("ID").ToString(), out ID) && ID > 0)
+                if (Int32.TryParse(DGV_List.GetFocusedRowCellValue("ID")?.ToString(), out ID) && ID > 0)
                 { 
                     GymNote.Forms.Frm_CustomerAndVendors frm = new Frm_CustomerAndVendors(ID);
                     // Shown modally, so the list waits until the detail form closes.
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
             }
 

@@ -52,10 +52,11 @@ namespace GymNote.Forms
                 int ID = 0;
                 // ID is parsed from its text and must be above zero, so rows without a valid key
                 // open nothing.
-                if (int.TryParse(DGV_List.GetFocusedRowCellValue("ID").ToString(), out ID) && ID > 0)
+                if (int.TryParse(DGV_List.GetFocusedRowCellValue("ID")?.ToString(), out ID) && ID > 0)
                 {
                     Frm_Employees frm = new Frm_Employees(ID);
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
             }
         }

@@ -45,7 +45,7 @@ namespace GymNote.Forms
         /// </summary>
         void Frm_InvoicesList_Load(object sender, EventArgs e)
         {
-            DB db = new DB();
+            using DB db = new DB();
             switch (Type)
             {
                 case InvoiceType.Purchase:
@@ -123,7 +123,8 @@ namespace GymNote.Forms
 
         /// <summary>
         /// Opens the invoice only when the double click lands on a row or cell, which keeps header
-        /// and empty-area clicks out. The focused row's ID must parse to a positive int.
+        /// and empty-area clicks out. The focused row's ID must parse to a positive int; a group
+        /// row has none.
         /// </summary>
         private void DGV_List_DoubleClick(object sender, EventArgs e)
         {
@@ -135,7 +136,7 @@ namespace GymNote.Forms
             {
                 int id = 0;
                 // When ID fails to parse or is 0 or less, nothing opens.
-                if (int.TryParse(DGV_List.GetFocusedRowCellValue("ID").ToString(), out id) && id > 0)
+                if (int.TryParse(DGV_List.GetFocusedRowCellValue("ID")?.ToString(), out id) && id > 0)
                 {
                     c.FormOpen(new Frm_Invoices(Type, id), false, formScreenName);
                 }

@@ -189,7 +189,7 @@ namespace GymNote.Forms
         /// </summary>
         private void GridData()
         {
-            DB db = new DB();
+            using DB db = new DB();
             DGV_Units.OptionsView.NewItemRowPosition = DevExpress.XtraGrid.Views.Grid.NewItemRowPosition.Top;
             BindingList<ProductUnit> units = new BindingList<ProductUnit>(db.ProductUnits
                 .Where(x => x.ProductID == product.ID).ToList());
@@ -328,7 +328,7 @@ namespace GymNote.Forms
                 }
                 dgv.SetRowCellValue(e.RowHandle, dgv.Columns["Barcode"], barCode);
             }
-            DB db2 = new DB();
+            using DB db2 = new DB();
             string bCode = dgv.GetRowCellValue(e.RowHandle, dgv.Columns["Barcode"]).ToString();
 
             // A barcode already owned by another product, or by a row with a different unit, is
@@ -367,7 +367,7 @@ namespace GymNote.Forms
             errors += GymNote.Class.Validate.IsStringValid(TxtName) ? 0 : 1;
             errors += GymNote.Class.Validate.IsEditValueValidAndNotZero(BoxCat) ? 0 : 1;
 
-            DB db = new DB();
+            using DB db = new DB();
             // Duplicate names and codes are checked ignoring surrounding spaces. The current
             // product is excluded so that saving an edit does not flag itself.
             if (db.Products.Where(x => x.Name.Trim() == TxtName.Text.Trim() && x.ID != product.ID).Count() > 0)
@@ -395,7 +395,7 @@ namespace GymNote.Forms
         /// </summary>
         public override void Save()
         {
-            DB db = new DB();
+            using DB db = new DB();
 
             SetData();
 
@@ -408,10 +408,11 @@ namespace GymNote.Forms
                 unit.ProductID = product.ID;
             }
             using (DB Ns = new DB())
+            using (var tr = Ns.Database.BeginTransaction())
             {
-                // Units are replaced as a whole: every stored unit is deleted, then each grid row
-                // is written again. Rows removed from the grid therefore disappear from the
-                // database.
+                // Units are replaced as a whole, in one transaction: every stored unit is deleted,
+                // then each grid row is written again. Rows removed from the grid therefore
+                // disappear from the database, and a failed write keeps the stored units.
                 Ns.ProductUnits.RemoveRange(Ns.ProductUnits.Where(x => x.ProductID == product.ID));
                 Ns.SaveChanges();
                 foreach (var ts in units.OrderBy(x => x.ID))
@@ -419,6 +420,7 @@ namespace GymNote.Forms
                     Ns.ProductUnits.AddOrUpdate(ts);
                 }
                 Ns.SaveChanges();
+                tr.Commit();
             }
 
             PartID = product.ID;
@@ -491,7 +493,9 @@ namespace GymNote.Forms
                 }
             }
             catch
-            { }
+            {
+                XtraMessageBox.Show("تعذر حذف الصنف", "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
     }
 }

@@ -18,8 +18,8 @@ namespace GymNote.Forms
     public class Frm_UsersList : Frm_ParentList
     {
         /// <summary>
-        /// Set true on every load and cleared only by a double-click. While it is true, closing
-        /// this list opens a blank settings form.
+        /// Set true on every load and cleared only by a double-click that opens a user. While it is
+        /// true, closing this list opens a blank settings form.
         /// </summary>
         bool Is_New = false;
 
@@ -109,9 +109,6 @@ namespace GymNote.Forms
 
         private void DGV_Lits_DoubleClick(object sender, EventArgs e)
         {
-            // Cleared first, so the Close below does not also open a blank form through
-            // FormClosing.
-            Is_New = false;
             DevExpress.Utils.DXMouseEventArgs dxMouseEventArgs = e as DevExpress.Utils.DXMouseEventArgs;
             DevExpress.XtraGrid.Views.Grid.GridView gridView = sender as DevExpress.XtraGrid.Views.Grid.GridView;
             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo dxGridHitInfo = null;
@@ -122,15 +119,16 @@ namespace GymNote.Forms
             if ((dxGridHitInfo.InRow || dxGridHitInfo.InRowCell))
             {
                 int Id = 0;
-                if (int.TryParse(DGV_List.GetFocusedRowCellValue("ID").ToString(), out Id))
+                if (int.TryParse(DGV_List.GetFocusedRowCellValue("ID")?.ToString(), out Id))
                 {
                     // A parsed ID of zero or less opens nothing.
                     if (Id > 0)
                     {
                         Frm_UserSetting frm = new Frm_UserSetting(Id);
                         frm.Show();
-                        // The settings form is shown before this list closes. Because Is_New is
-                        // already false, only one form opens.
+                        // The settings form is shown before this list closes. Is_New is cleared
+                        // first, so the Close does not also open a blank form through FormClosing.
+                        Is_New = false;
                         Close();
                     }
                 }

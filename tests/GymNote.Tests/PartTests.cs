@@ -41,7 +41,7 @@ namespace GymNote.Tests
         static void Fill(Form f, string name, string phone, int? sex, int pay)
         {
             (Get<TextEdit>(f, "NameAr").Text, Get<TextEdit>(f, "Phone").Text, Get<TextEdit>(f, "Address").Text) = (name, phone, "القاهرة");
-            if (sex != null) Get<LookUpEdit>(f, "LkpSex").EditValue = sex;
+            Get<LookUpEdit>(f, "LkpSex").EditValue = sex;
             Get<LookUpEdit>(f, "LkpPay").EditValue = pay;
         }
 

@@ -48,15 +48,17 @@ public class ProductTests
         f.BtnSave.PerformClick();
     });
 
-    static void EditFirstChild(Frm_Categories f, int root)
+    // Opens for editing the root, or the first child of the first child... depth levels below it.
+    static void EditNode(Frm_Categories f, int root, int depth)
     {
         var tree = Ctl<TreeList>(f, "CatList");
         var g = Cells(tree);
         var node = Ui(() => tree.Nodes.First(n => Int(n.GetValue("Code")) == root));
-        Ui(() => node.Expanded = true);
+        for (int i = 0; i < depth; i++)
+            node = Ui(() => { node.Expanded = true; return node.Nodes[0]; });
         Ui(() =>
         {
-            tree.FocusedNode = node.Nodes[0];
+            tree.FocusedNode = node;
             typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(g, new object[] { new DataGridViewCellEventArgs(g.Columns["clmnEdit"].Index, g.CurrentCell.RowIndex) });
         });
@@ -94,11 +96,20 @@ public class ProductTests
             Assert.Equal(1, Count("Category", "trim(`Name`)=@p0", name));
 
             int prd = AddProduct(name, child);
-            EditFirstChild(f, root);
+            EditNode(f, root, 1);
             Assert.Contains("لا يمكن حذف المجموعة", MessageOf(() => f.BtnDelete.PerformClick()));
             Assert.Equal(1, Count("Category", "`ID`=@p0", child));
 
+            // A parent chosen after a childless category can't be deleted; moved, its child follows it.
+            EditNode(f, root, 0);
+            Assert.False(Ui(() => f.BtnDelete.Enabled));
+            int other = NewRoot();
+            AddCategory("o " + name, other, 0);
+            SaveCategory(f, name, other);
+            Wait(() => Session.Category.Any(c => c.ID == child && c.ParentCode == other * 10 + 1));
+
             Q("delete from dbo.`Product` where `ID`=@p0", prd);
+            EditNode(f, other, 2);
             Ui(() => f.BtnDelete.PerformClick());
             Assert.Equal(0, Count("Category", "`ID`=@p0", child));
         }
@@ -209,16 +220,18 @@ public class ProductTests
     }
 
     [Fact]
-    public void Codes_CategoryChildAfter9Gets10_ProductNextFromLargest()
+    public void Codes_CategoryChildAfter9Gets10_RootPassesCodeInUse_ProductNextFromLargest()
     {
         string head = "يي" + Tag() + "-";
         int root = NewRoot();
         AddCategory("r " + head, root, 0);
         AddCategory("c9 " + head, root * 10 + 9, root);
+        AddCategory("r8 " + head, root * 10 + 8, 0);
         var c = Show(() => new Frm_Categories());
-        try { SaveCategory(c, "c10 " + head, root); }
+        try { SaveCategory(c, "c10 " + head, root); SaveCategory(c, "r10 " + head, 0); }
         finally { Close(c); }
         Assert.Equal(int.Parse(root + "10"), Int(Q("select `Code` from dbo.`Category` where `Name`=@p0 and `ParentCode`=@p1", "c10 " + head, root)));
+        Assert.Equal(root * 10 + 10, Int(Q("select `Code` from dbo.`Category` where `Name`=@p0 and `ParentCode`=0", "r10 " + head)));
 
         var f = Show(() => new Frm_Products());
         try
