@@ -7,8 +7,8 @@ namespace GymNote.Migrations
     {
         public override void Up()
         {
-            // New columns come before the old ones are dropped; data in Code, Name, BDate, Phone
-            // and IdNum is not copied across and is lost.
+            // New columns come before the old ones are dropped, and the data in Code, Name, BDate,
+            // Phone and IdNum is copied across before the drop.
             AddColumn("dbo.Emp", "EmployeeCode", c => c.String(nullable: false, maxLength: 128, fixedLength: true));
             AddColumn("dbo.Emp", "NameAr", c => c.String(nullable: false));
             AddColumn("dbo.Emp", "BirthDate", c => c.DateTime(nullable: false));
@@ -19,6 +19,7 @@ namespace GymNote.Migrations
             AddColumn("dbo.Emp", "Phone_1", c => c.String(nullable: false));
             // Fails if any existing row still holds a null Address from the earlier step.
             AlterColumn("dbo.Emp", "Address", c => c.String(nullable: false));
+            Sql("UPDATE \"dbo\".\"Emp\" SET \"EmployeeCode\" = \"Code\", \"NameAr\" = \"Name\", \"BirthDate\" = \"BDate\", \"Phone_1\" = \"Phone\", \"SocialID\" = CAST(\"IdNum\" AS bigint)");
             DropColumn("dbo.Emp", "Code");
             DropColumn("dbo.Emp", "Name");
             DropColumn("dbo.Emp", "BDate");
