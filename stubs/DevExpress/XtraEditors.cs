@@ -33,6 +33,14 @@ namespace DevExpress.XtraEditors
     {
         public XtraForm() { IconOptions = new FormIconOptions(this); }
         public FormIconOptions IconOptions { get; }
+
+        /// <summary>Called by Mono when the form closes: as .NET does, only the focused editor is validated.</summary>
+        public override bool ValidateChildren()
+        {
+            for (var c = ActiveControl; c != null && c != this; c = c.Parent)
+                if (c is BaseEdit edit) return edit.ValidateValue();
+            return true;
+        }
     }
 
     public class XtraUserControl : UserControl { }
@@ -93,6 +101,8 @@ namespace DevExpress.XtraEditors
             Controls.Add(Inner);
             Size = new Size(100, 20);
             UpdateInner();
+            // An empty editor writes null to its EditValue binding, as on .NET (Mono writes DBNull).
+            DataBindings.CollectionChanged += (s, e) => { if (e.Element is Binding b && b.PropertyName == nameof(EditValue)) b.DataSourceNullValue = null; };
         }
 
         protected virtual RepositoryItem CreateProperties() => new RepositoryItemTextEdit();
@@ -141,6 +151,13 @@ namespace DevExpress.XtraEditors
                         try { b.WriteValue(); } catch { }
             }
             finally { writing = false; }
+        }
+
+        internal bool ValidateValue()
+        {
+            var e = new System.ComponentModel.CancelEventArgs();
+            OnValidating(e);
+            return !e.Cancel;
         }
 
         /// <summary>Called by the hosted control when the user changes it.</summary>

@@ -112,8 +112,18 @@ public class ProductTests
             EditNode(f, other, 2);
             Ui(() => f.BtnDelete.PerformClick());
             Assert.Equal(0, Count("Category", "`ID`=@p0", child));
+
+            // The X closes the form after a save (the emptied code is not validated) and fresh
+            // (the empty name is written back as null).
+            Ui(() => f.BtnNew.PerformClick());
+            SaveCategory(f, "n " + name, 0);
+            Close(f);
+            Assert.True(Ui(() => f.IsDisposed));
+            f = Show(() => new Frm_Categories());
+            Close(f);
+            Assert.True(Ui(() => f.IsDisposed));
         }
-        finally { Close(f); }
+        finally { if (!f.IsDisposed) Close(f); }
     }
 
     [Fact]
