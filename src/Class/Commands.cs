@@ -161,7 +161,7 @@ namespace GymNote.Class
 
         }
 
-        public static string GetLineNumber([CallerMemberName] string CallerName = "")
+        public static string GetCallerName([CallerMemberName] string CallerName = "")
         {
             return CallerName;
         }

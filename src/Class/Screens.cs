@@ -127,7 +127,7 @@ namespace GymNote.Class
         {
             ScreenText = "مورد"
         };
-        public static ScreenProfiles BtnPVendorList = new ScreenProfiles("Frm_ShowVendors", CusAndVend, "Button", "VendorList.png")
+        public static ScreenProfiles BtnVendorList = new ScreenProfiles("Frm_ShowVendors", CusAndVend, "Button", "VendorList.png")
         {
             ScreenText = "قائمة الموردين"
         };
@@ -174,7 +174,7 @@ namespace GymNote.Class
             ScreenText = "الفروع"
         };
 
-        public static ScreenProfiles BtnSoresList = new ScreenProfiles("Frm_BranchList", StoresAndDrawer, "Button", "BranchList.png")
+        public static ScreenProfiles BtnBranchList = new ScreenProfiles("Frm_BranchList", StoresAndDrawer, "Button", "BranchList.png")
         {
             ScreenText = "دليل الفروع"
         };
@@ -210,12 +210,12 @@ namespace GymNote.Class
             ScreenText = "بيانات الشركة"
         };
 
-        public static ScreenProfiles BtnUSP = new ScreenProfiles("Frm_UserSetting", Settings, "Button", "Users.png")
+        public static ScreenProfiles BtnUserSetting = new ScreenProfiles("Frm_UserSetting", Settings, "Button", "Users.png")
         {
             ScreenText = "المستخدمين"
         };
 
-        public static ScreenProfiles BtnUA = new ScreenProfiles("Frm_AccessProfile", Settings, "Button", "permission.png")
+        public static ScreenProfiles BtnAccessProfile = new ScreenProfiles("Frm_AccessProfile", Settings, "Button", "permission.png")
         {
             ScreenText = "صلاحيات المستخدمين"
         };
@@ -339,11 +339,7 @@ namespace GymNote.Class
                 Lists.Actions.Show
             }
         };
-        /// <summary>
-        /// The field name says Buy, but the parent is SalesInfo, so the button belongs to the sales
-        /// group.
-        /// </summary>
-        public static ScreenProfiles BtnBuyType = new ScreenProfiles("Frm_PayTypes", SalesInfo, "Button", "PurchaseInvo.png")
+        public static ScreenProfiles BtnPayTypes = new ScreenProfiles("Frm_PayTypes", SalesInfo, "Button", "PurchaseInvo.png")
         {
             ScreenText = "الاشتراكات واسعارها"
         };
@@ -398,7 +394,7 @@ namespace GymNote.Class
             ScreenText = "ايصالات الدفع"
         };
 
-        public static ScreenProfiles BtnExpece = new ScreenProfiles("Frm_Expenses", CashInfo, "Button", "CashOut.png")
+        public static ScreenProfiles BtnExpenses = new ScreenProfiles("Frm_Expenses", CashInfo, "Button", "CashOut.png")
         {
             ScreenText = "مصروفات"
         };

@@ -231,101 +231,100 @@ namespace GymNote.Class
         {
             get
             {
-                // Each getter's storage key is the value of GetLineNumber() at its own call, not
-                // the property name. Moving, adding or removing getter lines can change which
-                // stored value a property reads.
-                return FromByte<int>(GetPropertyValue(GetLineNumber(), ProfileID));
+                // Each getter's storage key is its own property name, the caller name that
+                // GetCallerName() receives.
+                return FromByte<int>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public bool CanChangeStore
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public int DefaultDrawer
         {
             get
             {
-                return FromByte<int>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<int>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public bool CanChangeDrawer
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public int DefaultCustomer
         {
             get
             {
-                return FromByte<int>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<int>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public int DefaultVendor
         {
             get
             {
-                return FromByte<int>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<int>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public bool CanEditProduct
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public bool CanAddProduct
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public bool CanOpenProductList
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public bool CanEditSavedInvoice
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public bool CanOpenPurchaseInvoice
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public bool ShowSideBar
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public bool ShowWatch
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public bool ShowChart
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
     }
@@ -341,7 +340,7 @@ namespace GymNote.Class
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
 
@@ -349,7 +348,7 @@ namespace GymNote.Class
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
 
@@ -357,7 +356,7 @@ namespace GymNote.Class
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
 
@@ -365,21 +364,21 @@ namespace GymNote.Class
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public Lists.Warning WarningIfExeedCredit
         {
             get
             {
-                return FromByte<Lists.Warning>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<Lists.Warning>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public Lists.Warning WarningIfSellLowerThanItemCost
         {
             get
             {
-                return FromByte<Lists.Warning>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<Lists.Warning>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
 
@@ -387,7 +386,7 @@ namespace GymNote.Class
         {
             get
             {
-                return FromByte<decimal>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<decimal>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
 
@@ -395,7 +394,7 @@ namespace GymNote.Class
         {
             get
             {
-                return FromByte<decimal>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<decimal>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
 
@@ -403,7 +402,7 @@ namespace GymNote.Class
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
     }
@@ -419,14 +418,14 @@ namespace GymNote.Class
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
         public bool CanChangePurchaseDate
         {
             get
             {
-                return FromByte<bool>(GetPropertyValue(GetLineNumber(), ProfileID));
+                return FromByte<bool>(GetPropertyValue(GetCallerName(), ProfileID));
             }
         }
     }

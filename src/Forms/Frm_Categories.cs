@@ -126,27 +126,27 @@ namespace GymNote.Forms
         private int GetID(int pid)
         {
             int max;
-            string returl;
+            string result;
             if (pid == 0)
             {
                 try
                 {
                     // Max on an empty sequence throws, so the catch stands for "no categories at
                     // this level yet".
-                    max = Class.Session.Category.Where(MaxGUID => MaxGUID.ParentCode == 0).Select(MaxGUID => MaxGUID.Code).Max();
+                    max = Class.Session.Category.Where(x => x.ParentCode == 0).Select(x => x.Code).Max();
                 }
                 catch (Exception ex)
                 {
                     max = 0;
                 }
 
-                returl = (max + 1).ToString();
+                result = (max + 1).ToString();
             }
             else
             {
                 try
                 {
-                    max = Class.Session.Category.Where(MaxGUID => MaxGUID.ParentCode == pid).Select(MaxGUID => MaxGUID.Code).Max();
+                    max = Class.Session.Category.Where(x => x.ParentCode == pid).Select(x => x.Code).Max();
                 }
                 catch (Exception ex)
                 {
@@ -156,7 +156,7 @@ namespace GymNote.Forms
                 if (max == 0)
                 {
                     // First child of 12 gets 121.
-                    returl = pid.ToString() + "1";
+                    result = pid.ToString() + "1";
                 }
                 else
                 {
@@ -165,16 +165,16 @@ namespace GymNote.Forms
                     // 10, giving 1210.
                     var parentcodestring = max.ToString().Substring(0, pid.ToString().Length);
                     var newcoderest = (Convert.ToInt64(max.ToString().Substring(pid.ToString().Length)) + 1).ToString();
-                    returl = parentcodestring + newcoderest;
+                    result = parentcodestring + newcoderest;
                 }
             }
             // Joined digits can repeat a code already in the tree (root 11 and child 1 of root 1),
             // so the counter moves on past any code in use.
             int prefix = pid == 0 ? 0 : pid.ToString().Length;
-            while (Class.Session.Category.Any(x => x.Code.ToString() == returl))
-                returl = returl.Substring(0, prefix) + (Convert.ToInt64(returl.Substring(prefix)) + 1);
+            while (Class.Session.Category.Any(x => x.Code.ToString() == result))
+                result = result.Substring(0, prefix) + (Convert.ToInt64(result.Substring(prefix)) + 1);
             // Throws if the joined digits go past the Int32 range.
-            return Convert.ToInt32(returl);
+            return Convert.ToInt32(result);
         }
 
 

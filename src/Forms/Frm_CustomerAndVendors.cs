@@ -47,7 +47,7 @@ namespace GymNote.Forms
 
             IsCustomer = isCustomer;
 
-            b4info();
+            SetFormName();
 
             FormInfo();
 
@@ -67,7 +67,7 @@ namespace GymNote.Forms
 
             GetData();
 
-            b4info();
+            SetFormName();
 
             FormInfo();
             isNew = false;
@@ -92,7 +92,7 @@ namespace GymNote.Forms
             }
         }
 
-        void b4info()
+        void SetFormName()
         {
             Name = IsCustomer ? "Frm_Customer" : "Frm_Vendor";
         }

@@ -10,10 +10,10 @@ namespace GymNote.Forms
         public Frm_CustomerAndVendorsList(bool isCustomer)
         {
             InitializeComponent();
-            // IsCustomer must be set before b4info runs, because b4info picks the form Name from
+            // IsCustomer must be set before SetFormName runs, because it picks the form Name from
             // it; with the calls swapped the Name would always be the vendor one.
             IsCustomer = isCustomer; 
-            b4info();
+            SetFormName();
             FormInfo();
             // Columns and lookups are set up on Load, after the data source is bound, so the named
             // columns such as Sex and PayType exist when they are configured.
@@ -91,7 +91,7 @@ namespace GymNote.Forms
  
         #region Methods
 
-        private void b4info()
+        private void SetFormName()
         {
             this.Name = (IsCustomer) ? "Frm_ShowCustomers" : "Frm_ShowVendors";
         }

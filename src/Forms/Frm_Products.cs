@@ -180,7 +180,7 @@ namespace GymNote.Forms
             base.New();
         }
 
-        #region DGV_Unose
+        #region DGV_Units
 
 
         /// <summary>

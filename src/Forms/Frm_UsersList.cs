@@ -31,11 +31,11 @@ namespace GymNote.Forms
 
             // The icon file must exist in the Images folder under the startup path, or
             // Image.FromFile throws and the form is never built.
-            IconOptions.Image = Image.FromFile(Application.StartupPath + @"/Images/" + BtnUSP.BIcon);
+            IconOptions.Image = Image.FromFile(Application.StartupPath + @"/Images/" + BtnUserSetting.BIcon);
             Text = "قائمة المستخدمين";
             Load += Frm_UsersList_Load;
             FormClosing += Frm_UsersList_FormClosing;
-            DGV_List.DoubleClick += new EventHandler(DGV_Lits_DoubleClick);
+            DGV_List.DoubleClick += new EventHandler(DGV_List_DoubleClick);
 
         }
 
@@ -107,7 +107,7 @@ namespace GymNote.Forms
         }
 
 
-        private void DGV_Lits_DoubleClick(object sender, EventArgs e)
+        private void DGV_List_DoubleClick(object sender, EventArgs e)
         {
             DevExpress.Utils.DXMouseEventArgs dxMouseEventArgs = e as DevExpress.Utils.DXMouseEventArgs;
             DevExpress.XtraGrid.Views.Grid.GridView gridView = sender as DevExpress.XtraGrid.Views.Grid.GridView;
