@@ -54,8 +54,7 @@ namespace GymNote.Class
         public void FormOpen(Form frm, bool OpenInDialog = false, string FrmInScreen = "")
         {
 
-           ScreenProfiles scr = null;
-            scr = (from x in Session.ScreenAccs
+           ScreenProfiles scr = (from x in Session.ScreenAccs
                                where x.ScreenName == frm.Name && x.typ == "Button"
                                select x).SingleOrDefault();
 
@@ -148,14 +147,13 @@ namespace GymNote.Class
                 return memoryStream.ToArray();
             }
         }
-        public static byte[] GetPropertyValue(string ProperyName, int UsereID)
+        public static byte[] GetPropertyValue(string PropertyName, int UserID)
         {
             using (DAL.DB db = new DAL.DB())
             {
-                UserProfile ss = db.UserProfiles.Where(x => x.UserID == UsereID && x.PropertyName == ProperyName).SingleOrDefault();
-                if (ss == null) return null;
-                byte[] ssss = ss.Value.ToArray();
-                return ssss;
+                UserProfile profile = db.UserProfiles.Where(x => x.UserID == UserID && x.PropertyName == PropertyName).SingleOrDefault();
+                if (profile == null) return null;
+                return profile.Value.ToArray();
 
             }
 
@@ -222,8 +220,7 @@ namespace GymNote.Class
 
             if (x == 0)
             {
-                string ss = 1.ToString();
-                P_CodeString = P_Code.ToString() + ss.PadLeft(z, '0');
+                P_CodeString = P_Code.ToString() + "1".PadLeft(z, '0');
 
 
             }

@@ -40,18 +40,8 @@ namespace GymNote.Class
         {
             public string Translate()
             {
-                try
-                {
-
-                    // Produces the SQL text "[IsCustomer]  = 0", which the dependency adds to the
-                    // condition it watches.
-                    return "[IsCustomer]  = " + 0;
-
-                }
-                catch (Exception)
-                {
-                    return "";
-                }
+                // The SQL text the dependency adds to the condition it watches.
+                return "[IsCustomer]  = 0";
             }
         }
         /// <summary>
@@ -62,16 +52,7 @@ namespace GymNote.Class
         {
             public string Translate()
             {
-                try
-                {
-
-                    return "[IsCustomer]  = " + 1;
-
-                }
-                catch (Exception)
-                {
-                    return "";
-                }
+                return "[IsCustomer]  = 1";
             }
         }
 

@@ -16,20 +16,20 @@ namespace GymNote.Class
         {
             using (DB db = new DB())
             {
-                var account = db.Journals.Where(x => x.AccID == accountID)
+                var lines = db.Journals.Where(x => x.AccID == accountID)
                     .Select(x => new { x.Debit, x.Credit });
 
                 // Casting to double? makes Sum over no rows give null rather than fail, and ??
                 // turns that into 0, so an account without journal lines has 0 on both sides.
-                var creditSum = account.Sum(x => (double?)x.Credit) ?? 0;
-                var debitSum = account.Sum(x => (double?)x.Debit) ?? 0;
-                var aa = db.Accounts.Single(x => x.ID == accountID);
+                var creditSum = lines.Sum(x => (double?)x.Credit) ?? 0;
+                var debitSum = lines.Sum(x => (double?)x.Debit) ?? 0;
+                var account = db.Accounts.Single(x => x.ID == accountID);
 
 
                 // The amount is always non-negative and the side is carried by the type. Example:
                 // credits 700 and debits 250 give 450 Credit; credits 100 and debits 300 give 200
                 // Debit. Equal sums give amount 0 with type Debit.
-                return new AccountBalance(aa.ID, aa.Name, Math.Abs(creditSum - debitSum),
+                return new AccountBalance(account.ID, account.Name, Math.Abs(creditSum - debitSum),
                     creditSum > debitSum ? AccountBalance.BalanceTypes.Credit : AccountBalance.BalanceTypes.Debit);
 
             }

@@ -187,11 +187,10 @@ namespace GymNote.Forms
                     .Select(x => x.Code).Max();
 
 
-                string s;
                 // With no record of this kind yet, numbering starts at 00001 with the kind's
                 // prefix.
                 if (code == String.Empty || code == null)
-                    return s = IsCustomer ? "Cus-00001" : "Ven-00001";
+                    return IsCustomer ? "Cus-00001" : "Ven-00001";
 
                 var digits = "";
 
@@ -202,7 +201,7 @@ namespace GymNote.Forms
 
                 // If the code does not end in a digit, "00001" is appended to it instead.
                 if (digits == String.Empty || digits == null)
-                    return s = code + "00001";
+                    return code + "00001";
 
                 // A leading "1" is added so that leading zeros survive the integer conversion.
                 // "00041" becomes "100041", then 100042, and dropping the "1" gives "00042".

@@ -209,7 +209,6 @@ namespace GymNote.Forms
                 return "Emp00001";
             }
 
-            string newcode;
             var number = "";
             // Any non-digit resets the buffer, so only the trailing run of digits is kept.
             // "Emp00012" yields "00012".
@@ -238,9 +237,7 @@ namespace GymNote.Forms
             oldcode = oldcode.Remove(pos); // remove valued string
             oldcode = oldcode.Insert(pos, newnumber);
 
-            newcode = oldcode;
-
-            return newcode;
+            return oldcode;
         }
     }
 }

@@ -104,9 +104,8 @@ namespace GymNote.Forms
         /// </summary>
         private void DGC_List_ViewRegistered(object sender, DevExpress.XtraGrid.ViewOperationEventArgs e)
         {
-            if ((object)( e.View as GridView) != null)
+            if (e.View is GridView details)
             {
-                GridView details = e.View as GridView;
                 if (details.LevelName == "products")
                 {
                     details.Columns["PriID"].Caption = "كود";
@@ -176,7 +175,7 @@ namespace GymNote.Forms
                                select new { PriID = pr.ID, Product = pr.Name, Unit = unt.UnitName, itm.ItemQty, itm.Price, itm.DiscountValue, itm.TotalPrice }).ToList(),
                     notes = inv.Notes == String.Empty ?
                     "فاتورة ل " + db.CustomersAndVendor.FirstOrDefault(x => x.ID == inv.PartID).Name_AR + " - " + (inv.Remain > 0 && inv.Paid > 0 ? "نصف اجلة" : inv.Remain > 0 && inv.Paid == 0 ? "اجلة" : "مسددة") : inv.Notes,
-                    invoiceType = inv.InvoiceType == 0 ? "تقرير بفواتير المشتريات" : inv.InvoiceType == 1 ? "تقرير بفواتير المبيعات" : inv.InvoiceType == 2 ? "تقرير بفواتير مردودات المشتريات" : inv.InvoiceType == 3 ? "تقرير بفواتير مردودات المبيعات" : "تقرير بفواتير غير معروفة"
+                    invoiceType = inv.InvoiceType == (byte)InvoiceType.Purchase ? "تقرير بفواتير المشتريات" : inv.InvoiceType == (byte)InvoiceType.Sales ? "تقرير بفواتير المبيعات" : inv.InvoiceType == (byte)InvoiceType.PurchaseReturn ? "تقرير بفواتير مردودات المشتريات" : inv.InvoiceType == (byte)InvoiceType.SalesReturn ? "تقرير بفواتير مردودات المبيعات" : "تقرير بفواتير غير معروفة"
                 });
 
 

@@ -111,9 +111,7 @@ namespace GymNote.Forms
         {
             DevExpress.Utils.DXMouseEventArgs dxMouseEventArgs = e as DevExpress.Utils.DXMouseEventArgs;
             DevExpress.XtraGrid.Views.Grid.GridView gridView = sender as DevExpress.XtraGrid.Views.Grid.GridView;
-            DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo dxGridHitInfo = null;
-
-            dxGridHitInfo = gridView.CalcHitInfo(dxMouseEventArgs.Location);
+            DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo dxGridHitInfo = gridView.CalcHitInfo(dxMouseEventArgs.Location);
 
             // Clicks on headers or empty grid space do nothing.
             if ((dxGridHitInfo.InRow || dxGridHitInfo.InRowCell))
