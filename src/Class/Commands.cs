@@ -13,19 +13,19 @@ namespace GymNote.Class
 {
     public class Commands
     {
-        public void openform(string frmName, string dw, string som)
+        public void openform(string frmName, string showMode, string instanceMode)
         {
-            // dw = "Show"  "ShowDialog";
+            // showMode = "Show"  "ShowDialog";
 
             Form frm = null;
 
-            Type fromType = Assembly.GetExecutingAssembly().GetTypes()
+            Type formType = Assembly.GetExecutingAssembly().GetTypes()
                         .FirstOrDefault(x => x.Name == frmName);
-            if (fromType != null)
+            if (formType != null)
             {
-                frm = Activator.CreateInstance(fromType) as Form;
+                frm = Activator.CreateInstance(formType) as Form;
 
-                if (som == "Single")
+                if (instanceMode == "Single")
                 {
                     frm.Name = frmName;
                     // if frm open
@@ -36,7 +36,7 @@ namespace GymNote.Class
                     else
                     {
                         //frm not open
-                        if (dw == "Show") FormOpen(frm); else
+                        if (showMode == "Show") FormOpen(frm); else
                             FormOpen(frm, true);
                     }
 
@@ -45,7 +45,7 @@ namespace GymNote.Class
                 }
                 else // Modul
                 {
-                    if (dw == "Show") FormOpen(frm); else FormOpen(frm, true);
+                    if (showMode == "Show") FormOpen(frm); else FormOpen(frm, true);
                 }
 
             }
